@@ -1,0 +1,9 @@
+#region NAMESPACES
+
+
+#endregion
+
+public sealed class Marker
+{
+    public Marker() { }
+}

@@ -1,0 +1,9 @@
+namespace Shapes
+{
+	public class EmptyShape
+	{
+		public EmptyShape()
+		{
+		}
+	}
+}
