@@ -559,6 +559,7 @@ public sealed partial class RtfReportForm : FormStandard
 				sRtfNew = sRtfNew.Remove( nPos );
 			}
 		}
+		sRtfNew = sRtfNew + "}";
 		rtfTextBox.Rtf = sRtfNew;
 		pdocument.Print();
 	}
@@ -748,8 +749,9 @@ public sealed partial class RtfReportForm : FormStandard
 			gridTable = AppState.ch().MainGrid;
 		}
 		nCurFormRow = 0;
-		GetRtfTextForFormTable( nCurFormRow, out sCurRtf );
-		rtfTextBox.Rtf = sCurRtf;
+		string sRtf;
+		GetRtfTextForFormTable( nCurFormRow, out sRtf );
+		rtfTextBox.Rtf = sRtf;
 		LabelShowRow( nCurFormRow, gridTable.RowCount - 1 );
 		Settings.Default.UseFilteredTable = btnUseFilteredTable.Checked;
 	}
