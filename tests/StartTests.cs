@@ -118,9 +118,9 @@ public class StartTests
         DelimiterSettings.SetDelimiter("|");
         DelimiterSettings.SetDelimiterMode(DelimiterMode2.Detect);
         DelimiterSettings.SaveSettings();
-        EasyTables.Properties.Settings.Default.Reload();
-        Assert.Equal("|", DelimiterSettings.GetDelimiter());
-        Assert.Equal(DelimiterMode2.Detect, DelimiterSettings.GetDelimiterMode());
+        EasyTables.Properties.Settings restarted = new EasyTables.Properties.Settings();
+        Assert.Equal("|", restarted.Delimiter);
+        Assert.Equal(DelimiterMode2.Detect, (DelimiterMode2)restarted.DelimiterMode);
         DelimiterSettings.SetDelimiter(";");
         DelimiterSettings.SetDelimiterMode(DelimiterMode2.Fixed);
         DelimiterSettings.SaveSettings();

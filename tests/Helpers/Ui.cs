@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -14,8 +15,11 @@ static class Ui
 {
     static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
 
+    static readonly string userFolder = Path.Combine(Path.GetTempPath(), "EasyTablesTest" + Guid.NewGuid().ToString("N"));
+
     static Ui()
     {
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", userFolder);
         Thread thread = new Thread(() => { foreach (Action action in work.GetConsumingEnumerable()) action(); });
         thread.IsBackground = true;
         thread.SetApartmentState(ApartmentState.STA);
@@ -43,12 +47,12 @@ static class Ui
         if (error != null) throw new Exception(error.Message, error);
     }
 
-    /// <summary>Points the user's folder (settings, autosave, letters) at a new empty folder.</summary>
+    /// <summary>Empties the user's folder (settings, autosave, letters) of a test run.</summary>
     public static string NewUserFolder()
     {
-        string folder = Path.Combine(Path.GetTempPath(), "EasyTablesTest" + Guid.NewGuid().ToString("N"));
-        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", folder);
-        return Path.Combine(folder, "EasyTables");
+        string folder = Path.Combine(userFolder, "EasyTables");
+        if (Directory.Exists(folder)) Directory.Delete(folder, true);
+        return folder;
     }
 
     /// <summary>Shows the main window, as Program.Main makes it, answering the dialogs of its start.</summary>
@@ -72,41 +76,65 @@ static class Ui
 
     /// <summary>
     /// Runs an action; each modal dialog that comes to the top meanwhile gets the next answer.
-    /// A dialog that no answer is left for is closed, and the test fails.
+    /// A dialog that no answer is left for, or that stays on top after its answer, is closed, and the test fails.
     /// </summary>
     public static void Answer(Action action, params Action<Form>[] answers)
     {
         int next = 0;
         int idle = 0;
         string unanswered = null;
+        Exception error = null;
         Form last = null;
         System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
         timer.Tick += (s, e) =>
         {
             Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-            if (dialog == null || dialog == last)
+            if (dialog == null)
             {
                 idle = 0;
                 return;
             }
-            if (next == answers.Length)
+            if (dialog == last || next == answers.Length)
             {
-                if (++idle > 40)
+                if (++idle > 60)
                 {
-                    unanswered = dialog.Text;
+                    unanswered = unanswered ?? dialog.Text + " " + Message(dialog);
                     dialog.Close();
                 }
                 return;
             }
+            idle = 0;
             last = dialog;
             Action<Form> answer = answers[next++];
-            dialog.BeginInvoke(new Action(() => answer(dialog)));
+            dialog.BeginInvoke(new Action(() =>
+            {
+                try { answer(dialog); }
+                catch (Exception ex) { error = error ?? ex; dialog.Close(); }
+            }));
         };
         timer.Start();
         try { action(); }
         finally { timer.Stop(); timer.Dispose(); }
+        if (error != null) throw new Exception(error.Message, error);
         Assert.Null(unanswered);
         Assert.Equal(answers.Length, next);
+    }
+
+    /// <summary>The text of a message box.</summary>
+    public static string Message(Form dialog)
+    {
+        FieldInfo text = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+        return text == null ? string.Empty : (string)text.GetValue(dialog);
+    }
+
+    /// <summary>An answer: checks that a message box says the text, then clicks the button.</summary>
+    public static Action<Form> Says(string text, string button)
+    {
+        return dialog =>
+        {
+            Assert.Contains(text, Message(dialog));
+            Button(dialog, button).PerformClick();
+        };
     }
 
     /// <summary>An answer: clicks the dialog's button with that text.</summary>

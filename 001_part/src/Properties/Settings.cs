@@ -1,19 +1,24 @@
 #region NAMESPACES
 
-using System.Configuration;
+using System.Globalization;
+using System.IO;
+
+using Easy.IO;
 
 #endregion
 
 namespace EasyTables.Properties
 {
     /// <summary>
-    /// The user's settings of the program.
+    /// The user's settings of the program, kept in UserSettings.xml beside the program's other files.
     /// </summary>
-    public sealed class Settings : ApplicationSettingsBase
+    public sealed class Settings
     {
         #region PRIVATE FIELD DATA MEMEBERS
 
-        private static Settings propDefault = (Settings)Synchronized(new Settings());
+        private const string propSection = "Settings";
+        private static Settings propDefault = new Settings();
+        private Xml propXml = new Xml(Path.Combine(Container.GetFolder(), "UserSettings.xml"));
 
         #endregion
 
@@ -26,67 +31,83 @@ namespace EasyTables.Properties
         }
 
         /// <summary>The delimiter of the CSV files.</summary>
-        [UserScopedSetting, DefaultSettingValue(";")]
         public string Delimiter
         {
-            get { return (string)this["Delimiter"]; }
-            set { this["Delimiter"] = value; }
+            get { return Get("Delimiter", ";"); }
+            set { Set("Delimiter", value); }
         }
 
         /// <summary>How the delimiter is chosen (<see cref="DelimiterMode2"/>).</summary>
-        [UserScopedSetting, DefaultSettingValue("0")]
         public int DelimiterMode
         {
-            get { return (int)this["DelimiterMode"]; }
-            set { this["DelimiterMode"] = value; }
+            get { return int.Parse(Get("DelimiterMode", "0"), CultureInfo.InvariantCulture); }
+            set { Set("DelimiterMode", value.ToString(CultureInfo.InvariantCulture)); }
         }
 
         /// <summary>The form letters use the filtered rows.</summary>
-        [UserScopedSetting, DefaultSettingValue("False")]
         public bool UseFilteredTable
         {
-            get { return (bool)this["UseFilteredTable"]; }
-            set { this["UseFilteredTable"] = value; }
+            get { return bool.Parse(Get("UseFilteredTable", "False")); }
+            set { Set("UseFilteredTable", value.ToString()); }
         }
 
         /// <summary>The SMTP server of the e-mails.</summary>
-        [UserScopedSetting, DefaultSettingValue("localhost")]
         public string EmailServer
         {
-            get { return (string)this["EmailServer"]; }
-            set { this["EmailServer"] = value; }
+            get { return Get("EmailServer", "localhost"); }
+            set { Set("EmailServer", value); }
         }
 
         /// <summary>The port of the SMTP server.</summary>
-        [UserScopedSetting, DefaultSettingValue("25")]
         public int EmailPort
         {
-            get { return (int)this["EmailPort"]; }
-            set { this["EmailPort"] = value; }
+            get { return int.Parse(Get("EmailPort", "25"), CultureInfo.InvariantCulture); }
+            set { Set("EmailPort", value.ToString(CultureInfo.InvariantCulture)); }
         }
 
         /// <summary>The sender's address.</summary>
-        [UserScopedSetting, DefaultSettingValue("easytables@localhost")]
         public string EmailFrom
         {
-            get { return (string)this["EmailFrom"]; }
-            set { this["EmailFrom"] = value; }
+            get { return Get("EmailFrom", "easytables@localhost"); }
+            set { Set("EmailFrom", value); }
         }
 
         /// <summary>The subject of the form letters' e-mails.</summary>
-        [UserScopedSetting, DefaultSettingValue("")]
         public string EmailSubject
         {
-            get { return (string)this["EmailSubject"]; }
-            set { this["EmailSubject"] = value; }
+            get { return Get("EmailSubject", string.Empty); }
+            set { Set("EmailSubject", value); }
         }
 
         /// <summary>The column that holds each row's address.</summary>
-        [UserScopedSetting, DefaultSettingValue("Email")]
         public string EmailAddressColumn
         {
-            get { return (string)this["EmailAddressColumn"]; }
-            set { this["EmailAddressColumn"] = value; }
+            get { return Get("EmailAddressColumn", "Email"); }
+            set { Set("EmailAddressColumn", value); }
+        }
+
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// Writes the settings into their file.
+        /// </summary>
+        public void Save()
+        {
+            propXml.Save();
+        }
+
+        private string Get(string key, string defaultValue)
+        {
+            string value = defaultValue;
+            propXml.GetValue(propSection, key, ref value);
+            return value;
+        }
+
+        private void Set(string key, string value)
+        {
+            propXml.SetValue(propSection, key, value);
         }
 
         #endregion
