@@ -31,7 +31,12 @@ public sealed class EmailSettingsDialog : FormStandard
     /// </summary>
     public EmailSettingsDialog()
     {
+        textServer.Name = "textServer";
+        numericPort.Name = "numericPort";
         numericPort.Maximum = 65535;
+        textFrom.Name = "textFrom";
+        textSubject.Name = "textSubject";
+        textAddressColumn.Name = "textAddressColumn";
         AddRow(0, "SMTP server:", textServer);
         AddRow(1, "Port:", numericPort);
         AddRow(2, "Sender:", textFrom);

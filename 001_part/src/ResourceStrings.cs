@@ -159,7 +159,7 @@ public static class ResourceStrings
         { -121386633, "Sending the e-mails, please wait..." },
         { -121386657, "The e-mail could not be sent: {0}" },
         { -121386508, ", " },
-        { -121386545, "These e-mail addresses are not valid: {0}. Send to the valid ones?" },
+        { -121386545, "These e-mail addresses are not valid: {0}. Go on sending?" },
         { -121386607, "Invalid e-mail addresses" },
         { -121387393, "There is no valid e-mail address to send to." },
         { -121387519, "The letter could not be converted to HTML: " },

@@ -99,7 +99,7 @@ static class Ui
                 if (++idle > 60)
                 {
                     unanswered = unanswered ?? dialog.Text + " " + Message(dialog);
-                    dialog.Close();
+                    Close(dialog);
                 }
                 return;
             }
@@ -109,7 +109,7 @@ static class Ui
             dialog.BeginInvoke(new Action(() =>
             {
                 try { answer(dialog); }
-                catch (Exception ex) { error = error ?? ex; dialog.Close(); }
+                catch (Exception ex) { error = error ?? ex; Close(dialog); }
             }));
         };
         timer.Start();
@@ -118,6 +118,14 @@ static class Ui
         if (error != null) throw new Exception(error.Message, error);
         Assert.Null(unanswered);
         Assert.Equal(answers.Length, next);
+    }
+
+    /// <summary>Closes a dialog that the test can't answer, with its last button where it has buttons.</summary>
+    static void Close(Form dialog)
+    {
+        Button last = All<Button>(dialog).LastOrDefault();
+        if (last != null) last.PerformClick();
+        else dialog.Close();
     }
 
     /// <summary>The text of a message box.</summary>
