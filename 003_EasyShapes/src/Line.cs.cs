@@ -188,7 +188,7 @@ namespace Easy.Shapes
             double cx, cy;
             if (Geometry.equals(A1, A2))
             {
-                if (!Geometry.equals(B1, B2))
+                if (Geometry.equals(A1, MAX_SLOPE) ? !Geometry.equals(_vStart.X, lOther.Start.X) : !Geometry.equals(B1, B2))
                 {
                     return false; // parallel shape.
                 }

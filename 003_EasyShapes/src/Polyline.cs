@@ -276,7 +276,7 @@ namespace Easy.Shapes
 							{
 								return false;
 							}
-							vPtOnLine = l.computePointOnLine(l.GetLength() - _dPrecìsion * 2);
+							vPtOnLine = l.computePointOnLine(1 - _dPrecìsion * 2);
 							if (!IsInside(vPtOnLine))
 							{
 								return false;

@@ -225,6 +225,8 @@ namespace Easy.Shapes
 				
 				// For all points on the original that lie indie of the lines, place the parallel closer
 				dMinDistance = double.MinValue;
+				vMax = null;
+				v = null;
 				for (int a = iFrom + 1; a < iTo; a++)
 				{	// For each point, wthin the process line margin, find out whether placing this line is closer
 					v1 = plOriginal[a];
