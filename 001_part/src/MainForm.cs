@@ -124,13 +124,27 @@ public sealed class MainForm : Form
     }
 
     /// <summary>
+    /// Shows a dialog. When an error in it has ended the program (Program.Application_ThreadException),
+    /// the process ends too: under Mono the dialog's message loop took the request to end.
+    /// </summary>
+    private DialogResult ShowDialog(Form dialog)
+    {
+        DialogResult result = dialog.ShowDialog(this);
+        if (IsDisposed)
+        {
+            Environment.Exit(0);
+        }
+        return result;
+    }
+
+    /// <summary>
     /// Gives the main grid the number of rows and columns of the table size dialog.
     /// </summary>
     private void TableSize_Click(object sender, EventArgs e)
     {
         using (NumericPairDialog dialog = new NumericPairDialog(Math.Max(propGrid.RowCount - 1, 1), Math.Max(propGrid.ColumnCount, 1)))
         {
-            if (dialog.ShowDialog(this) != DialogResult.OK)
+            if (ShowDialog(dialog) != DialogResult.OK)
             {
                 return;
             }
@@ -153,7 +167,7 @@ public sealed class MainForm : Form
         using (ColumnFormulaDialog dialog = new ColumnFormulaDialog())
         {
             dialog.BindGrid(propGrid);
-            dialog.ShowDialog(this);
+            ShowDialog(dialog);
         }
     }
 
@@ -161,7 +175,7 @@ public sealed class MainForm : Form
     {
         using (RtfReportForm form = new RtfReportForm())
         {
-            form.ShowDialog(this);
+            ShowDialog(form);
         }
     }
 
