@@ -11,7 +11,7 @@ using Xunit;
 public class LetterTests
 {
     /// <summary>Opens the form letters from the main window's menu, as the user does, without waiting for them to close.</summary>
-    public static RtfReportForm Letters(MainForm main)
+    internal static RtfReportForm Letters(MainForm main)
     {
         RtfReportForm form = new RtfReportForm();
         form.Show(main);
@@ -19,12 +19,12 @@ public class LetterTests
         return form;
     }
 
-    public static void Click(Control form, string name)
+    internal static void Click(Control form, string name)
     {
         Ui.Find<Control>(form, name).GetType().GetMethod("PerformClick").Invoke(Ui.Find<Control>(form, name), null);
     }
 
-    public static RichTextBox Text(Control form)
+    internal static RichTextBox Text(Control form)
     {
         return Ui.Find<RichTextBox>(form, "rtfTextBox");
     }
@@ -44,7 +44,7 @@ public class LetterTests
     }
 
     /// <summary>A new letter of that name and text, saved.</summary>
-    public static RtfReportForm NewLetter(MainForm main, string name, string text)
+    internal static RtfReportForm NewLetter(MainForm main, string name, string text)
     {
         RtfReportForm form = Letters(main);
         Ui.Answer(() => Click(form, "cmdNew"), Name(name));
