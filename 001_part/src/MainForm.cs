@@ -127,7 +127,7 @@ public sealed class MainForm : Form
     /// Shows a dialog. When an error in it has ended the program (Program.Application_ThreadException),
     /// the process ends too: under Mono the dialog's message loop took the request to end.
     /// </summary>
-    private DialogResult ShowDialog(Form dialog)
+    private DialogResult RunDialog(Form dialog)
     {
         DialogResult result = dialog.ShowDialog(this);
         if (IsDisposed)
@@ -144,7 +144,7 @@ public sealed class MainForm : Form
     {
         using (NumericPairDialog dialog = new NumericPairDialog(Math.Max(propGrid.RowCount - 1, 1), Math.Max(propGrid.ColumnCount, 1)))
         {
-            if (ShowDialog(dialog) != DialogResult.OK)
+            if (RunDialog(dialog) != DialogResult.OK)
             {
                 return;
             }
@@ -167,7 +167,7 @@ public sealed class MainForm : Form
         using (ColumnFormulaDialog dialog = new ColumnFormulaDialog())
         {
             dialog.BindGrid(propGrid);
-            ShowDialog(dialog);
+            RunDialog(dialog);
         }
     }
 
@@ -175,7 +175,7 @@ public sealed class MainForm : Form
     {
         using (RtfReportForm form = new RtfReportForm())
         {
-            ShowDialog(form);
+            RunDialog(form);
         }
     }
 
