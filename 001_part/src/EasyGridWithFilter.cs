@@ -87,7 +87,7 @@ namespace EasyGridWithFilter
                 for (int column = 0; column < ColumnCount; column++)
                 {
                     values[column] = GetCellValue(row, column);
-                    keep = keep || GetCellValue(row, column).IndexOf(propFilter, StringComparison.CurrentCultureIgnoreCase) >= 0;
+                    keep = keep || ((string)values[column]).IndexOf(propFilter, StringComparison.CurrentCultureIgnoreCase) >= 0;
                 }
                 if (keep)
                 {

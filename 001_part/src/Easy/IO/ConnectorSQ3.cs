@@ -49,10 +49,21 @@ namespace Easy.IO
                     columns.Add(string.Format(ResourceStrings.GetLanguageText(-121382332), grid.GetColumnName(column)) + " NUMERIC");
                     parameters.Add("@p" + column);
                 }
-                Execute(connection, "CREATE TABLE t (" + string.Join(", ", columns) + ")", null, grid, -1);
-                for (int row = 0; row < grid.RowCount - 1; row++)
+                using (SqliteCommand create = new SqliteCommand("CREATE TABLE t (" + string.Join(", ", columns) + ")", connection))
                 {
-                    Execute(connection, "INSERT INTO t VALUES (" + string.Join(", ", parameters) + ")", parameters, grid, row);
+                    create.ExecuteNonQuery();
+                }
+                using (SqliteCommand insert = new SqliteCommand("INSERT INTO t VALUES (" + string.Join(", ", parameters) + ")", connection))
+                {
+                    for (int row = 0; row < grid.RowCount - 1; row++)
+                    {
+                        insert.Parameters.Clear();
+                        for (int column = 0; column < parameters.Count; column++)
+                        {
+                            insert.Parameters.AddWithValue(parameters[column], grid.GetCellValue(row, column));
+                        }
+                        insert.ExecuteNonQuery();
+                    }
                 }
                 using (SqliteCommand command = new SqliteCommand("SELECT " + formula + " FROM t ORDER BY rowid", connection))
                 using (SqliteDataReader reader = command.ExecuteReader())
@@ -64,18 +75,6 @@ namespace Easy.IO
                 }
             }
             return values;
-        }
-
-        private void Execute(SqliteConnection connection, string sql, List<string> parameters, EasyDataGridView grid, int row)
-        {
-            using (SqliteCommand command = new SqliteCommand(sql, connection))
-            {
-                for (int column = 0; parameters != null && column < parameters.Count; column++)
-                {
-                    command.Parameters.AddWithValue(parameters[column], grid.GetCellValue(row, column));
-                }
-                command.ExecuteNonQuery();
-            }
         }
 
         #endregion
