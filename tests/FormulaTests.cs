@@ -34,6 +34,7 @@ public class FormulaTests
         Ui.Run(() =>
         {
             MainForm main = StartWithTable();
+            Assert.True(AppState.Instance.MainGrid.BeginEdit(true));
             Ui.Answer(() => Ui.Menu(main, "Column formula..."), dialog =>
             {
                 Assert.Equal("Column: Total", Ui.Find<Label>(dialog, "label_columnNameText").Text);
@@ -43,6 +44,7 @@ public class FormulaTests
                 Assert.Equal("[Price] * [Qty]", Formula(dialog).Text);
                 Ui.Button(dialog, "buttonOk").PerformClick();
             });
+            AppState.Instance.MainGrid.CurrentCell = AppState.Instance.MainGrid.Rows[1].Cells[2];
             Assert.Equal(new[] { "6", "6", "0" }, Totals());
             Ui.Answer(() => Ui.Menu(main, "Column formula..."), dialog =>
             {

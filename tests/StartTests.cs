@@ -51,6 +51,12 @@ public class StartTests
                 for (int column = 0; column < 4; column++)
                     grid.Rows[row].Cells[column].Value = row + "," + column;
 
+            Ui.Answer(() => Ui.Menu(main, "Table size..."), Size(3, 5, "OK"));
+            EasyDataGridView filtered = AppState.Instance.FilterGrid;
+            Assert.Equal(4, filtered.RowCount);
+            Assert.Equal("2,3", filtered.GetValue(2, 3));
+            Assert.Equal("Column5", filtered.Columns[4].HeaderText);
+
             Ui.Answer(() => Ui.Menu(main, "Table size..."), Size(2, 2, "OK"));
             Assert.Equal(3, grid.RowCount);
             Assert.Equal(2, grid.ColumnCount);

@@ -159,6 +159,7 @@ public sealed class MainForm : Form
             }
             propGrid.RowCount = dialog.GetFirstValue() + 1;
             SetColumnWidths();
+            propGrid.Filter();
         }
     }
 
@@ -166,6 +167,7 @@ public sealed class MainForm : Form
     {
         using (ColumnFormulaDialog dialog = new ColumnFormulaDialog())
         {
+            propGrid.EndEdit();
             dialog.BindGrid(propGrid);
             RunDialog(dialog);
         }
