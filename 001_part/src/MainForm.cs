@@ -124,11 +124,13 @@ public sealed class MainForm : Form
     }
 
     /// <summary>
-    /// Shows a dialog. When an error in it has ended the program (Program.Application_ThreadException),
+    /// Shows a dialog over the main grid, its edit ended first, so that the dialog reads what was typed.
+    /// When an error in it has ended the program (Program.Application_ThreadException),
     /// the process ends too: under Mono the dialog's message loop took the request to end.
     /// </summary>
     private DialogResult RunDialog(Form dialog)
     {
+        propGrid.EndEdit();
         DialogResult result = dialog.ShowDialog(this);
         if (IsDisposed)
         {
@@ -167,7 +169,6 @@ public sealed class MainForm : Form
     {
         using (ColumnFormulaDialog dialog = new ColumnFormulaDialog())
         {
-            propGrid.EndEdit();
             dialog.BindGrid(propGrid);
             RunDialog(dialog);
         }
