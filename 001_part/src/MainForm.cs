@@ -150,6 +150,10 @@ public sealed class MainForm : Form
             {
                 return;
             }
+            if (propGrid.CurrentRow != null && propGrid.CurrentRow.IsNewRow)
+            {
+                propGrid.CurrentCell = null;
+            }
             propGrid.ColumnCount = dialog.GetSecondValue();
             for (int column = 0; column < propGrid.ColumnCount; column++)
             {
