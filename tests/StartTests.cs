@@ -87,6 +87,14 @@ public class StartTests
             Assert.Equal(4, filtered.RowCount);
             filter.Text = "";
             Assert.Equal(4, filtered.RowCount);
+
+            EasyGridWithFilter.EasyGridWithFilter grid = AppState.Instance.MainGrid;
+            grid.CurrentCell = grid.Rows[3].Cells[0];
+            grid.BeginEdit(false);
+            grid.EditingControl.Text = "Ida";
+            grid.EndEdit();
+            Assert.Equal(5, filtered.RowCount);
+            Assert.Equal("Ida", filtered.GetValue(3, 0));
             Assert.Equal(new[] { "Name", "City" }, new[] { filtered.GetColumnName(0), filtered.GetColumnName(1) });
         });
     }

@@ -28,6 +28,7 @@ namespace EasyGridWithFilter
         {
             CellValueChanged += new DataGridViewCellEventHandler(Grid_Changed);
             RowsAdded += new DataGridViewRowsAddedEventHandler(Grid_Changed);
+            UserAddedRow += new DataGridViewRowEventHandler(Grid_Changed);
             RowsRemoved += new DataGridViewRowsRemovedEventHandler(Grid_Changed);
             ColumnAdded += new DataGridViewColumnEventHandler(Grid_Changed);
             ColumnRemoved += new DataGridViewColumnEventHandler(Grid_Changed);
