@@ -54,6 +54,7 @@ public class StartTests
             grid.CurrentCell = grid.Rows[3].Cells[0];
             Ui.Answer(() => Ui.Menu(main, "Table size..."), Size(3, 5, "OK"));
             Assert.All(grid.Rows.Cast<DataGridViewRow>(), r => Assert.Equal(5, r.Cells.Count));
+            Assert.True(grid.CurrentRow.IsNewRow);
             EasyDataGridView filtered = AppState.Instance.FilterGrid;
             Assert.Equal(4, filtered.RowCount);
             Assert.Equal("2,3", filtered.GetValue(2, 3));

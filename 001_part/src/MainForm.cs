@@ -150,8 +150,10 @@ public sealed class MainForm : Form
             {
                 return;
             }
+            int newRowColumn = -1;
             if (propGrid.CurrentRow != null && propGrid.CurrentRow.IsNewRow)
             {
+                newRowColumn = propGrid.CurrentCell.ColumnIndex;
                 propGrid.CurrentCell = null;
             }
             propGrid.ColumnCount = dialog.GetSecondValue();
@@ -164,6 +166,10 @@ public sealed class MainForm : Form
                 }
             }
             propGrid.RowCount = dialog.GetFirstValue() + 1;
+            if (newRowColumn >= 0)
+            {
+                propGrid.CurrentCell = propGrid.Rows[propGrid.NewRowIndex].Cells[Math.Min(newRowColumn, propGrid.ColumnCount - 1)];
+            }
             SetColumnWidths();
             propGrid.Filter();
         }
