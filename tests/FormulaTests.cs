@@ -76,9 +76,7 @@ public class FormulaTests
         {
             MainForm main = StartWithTable();
             AppState.Instance.MainGrid.ClearSelection();
-            Ui.Answer(() => Ui.Menu(main, "Column formula..."),
-                      Ui.Says("No cell is selected", "OK"),
-                      Ui.Click("Cancel"));
+            Ui.Answer(() => Ui.Menu(main, "Column formula..."), Ui.Says("No cell is selected", "OK"));
         });
     }
 

@@ -49,6 +49,7 @@ public class ShapesTests
         Assert.Equal(Math.PI / 2, x.GetAngleClockwise(new Vector(0, -1)), 9);
         Assert.Equal(0, x.GetAngleClockwise(new Vector()), 9);
         Assert.Throws<Exception>(() => x.AngleWith(new Vector()));
+        Assert.Equal(2 * Math.Atan(0.1), new Vector(-1, 0.1).GetAngle(new Vector(-1, -0.1)), 9);   // across the negative x axis
 
         Vector n = new Vector(1, 2).GetNormal();
         Assert.Equal(new[] { 2.0, -1.0 }, new[] { n.X, n.Y });
@@ -131,6 +132,7 @@ public class ShapesTests
         Polyline diamond = Poly(1, 0, 0, 1, -1, 0, 0, -1, 1, 0);
         Assert.Equal(4, diamond.GetBounds().GetArea(), 6);
         Assert.Equal(2, diamond.GetSmallestBoundingBox(8).GetArea(), 6);
+        Assert.Equal(100, Square().GetSmallestBoundingBox(3).GetArea(), 6);   // turned by 120 or 240 degrees it grows
 
         Polyline open = Poly(0, 0, 0, 10, 10, 10, 10, 0);
         Assert.False(open.IsClosed());
@@ -212,6 +214,10 @@ public class ShapesTests
         Polyline pl = Poly(0, 0, 0, 10, 5, 10.2, 10, 10, 10, 0, 0, 0);
         pl.Simplify(0.5);
         Same(Poly(0, 0, 0, 10, 0, 10.2, 10, 10.2, 10, 10, 10, 0, 0, 0), pl);
+        // (10,0) lies 1.64 off the line from (0,0) to (12,2): the first line ends at (11,1), and moves by (10,0)'s 0.9 at most
+        pl = Poly(0, 0, 10, 0, 11, 1, 12, 2, 12, 10, 0, 10);
+        pl.Simplify(1);
+        Assert.True(pl[0].DistanceTo(new Vertex(0, 0)) < 1);
 
         // (5,8) is a dent in the top: the hull leaves it out
         Polyline hull;
@@ -225,9 +231,13 @@ public class ShapesTests
         pl = Poly(0, 0, 5, 0.1, 10, 0);
         new PolylineManipulator().SimplifyThroughPoints(1, false, ref pl);
         Same(Poly(0, 0, 10, 0), pl);
+        PolylineManipulator manipulator = new PolylineManipulator();
         pl = Poly(0, 0, 5, 3, 10, 0);
-        new PolylineManipulator().SimplifyThroughPoints(1, false, ref pl);
+        manipulator.SimplifyThroughPoints(1, false, ref pl);
         Assert.Equal(3, pl.Count);
+        pl = Poly(0, 0, 5, 0.1, 10, 0);   // the same manipulator: nothing of the call before is left
+        manipulator.SimplifyThroughPoints(1, false, ref pl);
+        Same(Poly(0, 0, 10, 0), pl);
 
         // closed, the bump (5,-0.1) outside: dropped, and with bOutside the bottom moves out through it
         pl = Poly(0, 0, 5, -0.1, 10, 0, 10, 10, 0, 10, 0, 0);
@@ -236,6 +246,11 @@ public class ShapesTests
         pl = Poly(0, 0, 5, -0.1, 10, 0, 10, 10, 0, 10, 0, 0);
         new PolylineManipulator().SimplifyThroughPoints(1, true, ref pl);
         Same(Poly(0, -0.1, 10, -0.1, 10, 0, 10, 10, 10, 10, 0, 10, 0, -0.1), pl);
+
+        // the closing vertex twice: the first and the last vertex left are the same
+        pl = Poly(0, 0, 10, 0, 10, 10, 0, 10, 0, 0, 0, 0);
+        Assert.True(System.Threading.Tasks.Task.Run(() => new PolylineManipulator().SimplifyThroughPoints(1, false, ref pl)).Wait(10000));
+        Same(Poly(0, 0, 10, 0, 10, 10, 0, 10, 0, 0), pl);
     }
 
     [Fact]
@@ -255,10 +270,12 @@ public class ShapesTests
         Same(10, 2, nearest);
 
         Polyline pl = Poly(1, 1, 2, 3);
+        pl.Scale(new Vertex(1, 1), 2);
+        Same(Poly(1, 1, 3, 5), pl);
         pl.Scale(new Vertex(0, 0), 2);
-        Same(Poly(2, 2, 4, 6), pl);
+        Same(Poly(2, 2, 6, 10), pl);
         pl.ReverseY();
-        Same(Poly(2, -2, 4, -6), pl);
+        Same(Poly(2, -2, 6, -10), pl);
 
         pl = Poly(0, 0, 0, 0.0001, 1, 1, 1, 1);
         pl.RemoveDoubles();

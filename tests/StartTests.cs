@@ -68,6 +68,10 @@ public class StartTests
             Ui.Answer(() => Ui.Menu(main, "Table size..."), Size(5, 5, "Cancel"));
             Assert.Equal(3, grid.RowCount);
             Assert.Equal(2, grid.ColumnCount);
+
+            grid.RowCount = 151;   // more rows than the dialog's fields started with
+            Ui.Answer(() => Ui.Menu(main, "Table size..."), Size(120, 2, "OK"));
+            Assert.Equal(121, grid.RowCount);
         });
     }
 

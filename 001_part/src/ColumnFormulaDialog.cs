@@ -69,6 +69,7 @@ public sealed class ColumnFormulaDialog : FormsAndControls.FormStandard
       if (dataGridView_tables.SelectedCells.Count == 0)
       {
         MessageBox.Show(this, ResourceStrings.GetLanguageText(-121384943));
+        Close(DialogResult.Cancel);
         return;
       }
         columnNameSelected = dataGridView_tables.GetColumnName(dataGridView_tables.SelectedCells[0].ColumnIndex);

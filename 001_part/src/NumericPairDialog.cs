@@ -58,6 +58,8 @@ public sealed class NumericPairDialog: FormsAndControls.FormStandard
     /// <summary>Triggered when the form is loaded.</summary>
     void dropDownChanger_Load(object sender, EventArgs e)
     {
+        numberOfRowsInput.Maximum = Math.Max(numberOfRowsInput.Maximum, numberOfRows);
+        numberOfColumnsInput.Maximum = Math.Max(numberOfColumnsInput.Maximum, numberOfColumns);
         numberOfRowsInput.Value = numberOfRows;
         numberOfColumnsInput.Value = numberOfColumns;
     }

@@ -33,7 +33,7 @@ namespace Easy.Shapes
 
             double dAngleStep = PI / iNPoints;
             double d = 0;
-            while (d < PI)
+            while (d < PI - dAngleStep / 2)
             {
                 lvCircle.Add(GetPointAtAngle(d));
                 d += dAngleStep;

@@ -449,13 +449,14 @@ namespace Easy.Shapes
 		{
 			double dRot;
 			double dArea;
-			double dMemoryArea = double.MaxValue;
+			double dMemoryArea;
 			Polyline plRot;
 			Bounds bounds;
 			Bounds boundsSmallest;
 
 			// Remember the current position
 			boundsSmallest = GetBounds();
+			dMemoryArea = boundsSmallest.GetArea();
 			
 			// Clone ourselves
 			plRot = (Polyline)Clone();
@@ -1352,7 +1353,7 @@ namespace Easy.Shapes
 					{	// Square shape, calculations can't continue, break and use last point
 						break;
 					}
-					dDev = lVector.DistanceTo(this[a - 1], true);
+					dDev = lVector.DistanceTo(this[b], true);
 					if (dDev >= dMaximumDeviation)
 					{	// Found a point that deviates to much
 						bDone = true;
@@ -1461,8 +1462,11 @@ namespace Easy.Shapes
 			foreach (Vertex v in this)
 			{
 				origin.Set(vOrigin, v);
-				origin.SetLength(origin.GetLength() * dFactor);
-				v.Set(origin);
+				if (!origin.IsNull)
+				{	// A vertex on the origin stays there
+					origin.SetLength(origin.GetLength() * dFactor);
+				}
+				v.Set(vOrigin + origin);
 			}
 		}
 

@@ -48,6 +48,10 @@ namespace Easy.Shapes
 			}
 			if (pl.Count < 3)
 			{	// No iterative calculations possible for this polyline
+				if (bClosed)
+				{
+					pl.Close();
+				}
 				return;
 			}
 
@@ -93,8 +97,16 @@ namespace Easy.Shapes
 					}
 				}
 				else
-				{	// eliminate the pair that didn't have a distance measurable between them
-					centerPointsCantSimplify(start, end);
+				{	// the pair has no distance between them: measure the points between them from the start point
+					for (int k = start + 1; k < end; k++)
+					{
+						dTempDist = (pl[k].X - x0) * (pl[k].X - x0) + (pl[k].Y - y0) * (pl[k].Y - y0);
+						if (dTempDist > maxDistance)
+						{
+							maxDistance = dTempDist;
+							index = k;
+						}
+					}
 				}
 				// now that you have the most distant point, you decide if it falls out of tolerance or should be 
 				// kept. It should only be kept if the distance to it is more than allowed by tolerance level.
@@ -148,6 +160,9 @@ namespace Easy.Shapes
 		/// <param name="pl">Polyline this class instance will be used for</param>
 		private void Initilyze(Polyline pl)
 		{
+			cpParticipation.Clear();
+			end1.Clear();
+			end2.Clear();
 			for (int i = 0; i < pl.Count; i++)
 			{
 				cpParticipation.Add(false);

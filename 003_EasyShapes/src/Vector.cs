@@ -55,7 +55,8 @@ namespace Easy.Shapes
 		}
 		public double GetAngle(Vector vectorOther)
 		{
-            return Math.Abs(GetAngle() - vectorOther.GetAngle());
+            double angle = Math.Abs(GetAngle() - vectorOther.GetAngle());
+            return angle > Math.PI ? 2 * Math.PI - angle : angle;
 		}
 
         public double AngleWith(Vector other)

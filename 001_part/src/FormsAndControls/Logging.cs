@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Net;
 using System.Windows.Forms;
 
 using EasyTables.Properties;
@@ -87,7 +88,7 @@ namespace FormsAndControls
                                                                          subject, address);
             settings.sAttachment = reportFile;
             string error = null;
-            return IO.Email.SendHtml(settings, "<p>" + company + "</p><p>" + body + "</p>", ref error);
+            return IO.Email.SendHtml(settings, "<p>" + WebUtility.HtmlEncode(company) + "</p><p>" + WebUtility.HtmlEncode(body) + "</p>", ref error);
         }
 
         #endregion
