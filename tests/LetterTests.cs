@@ -49,7 +49,7 @@ public class LetterTests
         RtfReportForm form = Letters(main);
         Ui.Answer(() => Click(form, "cmdNew"), Name(name));
         Text(form).SelectedText = text;
-        Text(form).SaveFile(Path.Combine(Container.br(), name + ".rtf"));
+        Text(form).SaveFile(Path.Combine(Container.GetFormsFolder(), name + ".rtf"));
         Text(form).Modified = false;
         return form;
     }
@@ -102,7 +102,7 @@ public class LetterTests
             letters.SelectedIndex = 1;
             Ui.Answer(() => Click(form, "cmdDelete"), Ui.Says("'Reminder'", "Yes"));
             Assert.Equal(new[] { "Invite" }, letters.Items.Cast<string>());
-            Assert.Equal(new[] { "Invite.rtf" }, Directory.GetFiles(Container.br()).Select(Path.GetFileName));
+            Assert.Equal(new[] { "Invite.rtf" }, Directory.GetFiles(Container.GetFormsFolder()).Select(Path.GetFileName));
             Click(form, "cmdClose");
 
             form = Letters(main);
@@ -198,14 +198,14 @@ public class LetterTests
         {
             Ui.NewUserFolder();
             System.Collections.Generic.List<string> names;
-            new Registry().cm(out names);
+            new Registry().GetFormNames(out names);
             Assert.Empty(names);
-            File.WriteAllText(Path.Combine(Container.br(), "b.rtf"), "{\\rtf1 b}");
-            File.WriteAllText(Path.Combine(Container.br(), "a.rtf"), "{\\rtf1 a}");
-            File.WriteAllText(Path.Combine(Container.br(), "notes.txt"), "");
-            new Registry().cm(out names);
+            File.WriteAllText(Path.Combine(Container.GetFormsFolder(), "b.rtf"), "{\\rtf1 b}");
+            File.WriteAllText(Path.Combine(Container.GetFormsFolder(), "a.rtf"), "{\\rtf1 a}");
+            File.WriteAllText(Path.Combine(Container.GetFormsFolder(), "notes.txt"), "");
+            new Registry().GetFormNames(out names);
             Assert.Equal(new[] { "a", "b" }, names);
-            Assert.Equal("<<City>>", AppState.oj("City"));
+            Assert.Equal("<<City>>", AppState.GetFormField("City"));
         });
     }
 }

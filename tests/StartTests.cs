@@ -28,7 +28,7 @@ public class StartTests
             MainForm main = Ui.Start();
             Assert.Same(main, AppState.GetFormBase());
             Assert.Same(main, AppState.Instance.MainGrid.FindForm());
-            Assert.Same(main, AppState.ch().FilterGrid.FindForm());
+            Assert.Same(main, AppState.Instance.FilterGrid.FindForm());
             Assert.Equal(3, main.MainMenuStrip.Items.Count);
             Assert.NotEmpty(StringConstants.ReportSubject);
             main.Close();
@@ -57,7 +57,7 @@ public class StartTests
             Assert.True(grid.CurrentRow.IsNewRow);
             EasyDataGridView filtered = AppState.Instance.FilterGrid;
             Assert.Equal(4, filtered.RowCount);
-            Assert.Equal("2,3", filtered.GetValue(2, 3));
+            Assert.Equal("2,3", filtered.GetCellValue(2, 3));
             Assert.Equal("Column5", filtered.Columns[4].HeaderText);
 
             Ui.Answer(() => Ui.Menu(main, "Table size..."), Size(2, 2, "OK"));
@@ -87,7 +87,7 @@ public class StartTests
             filter.Text = "paris";
             EasyDataGridView filtered = AppState.Instance.FilterGrid;
             Assert.Equal(3, filtered.RowCount);
-            Assert.Equal("Carl", filtered.GetValue(1, 0));
+            Assert.Equal("Carl", filtered.GetCellValue(1, 0));
             AppState.Instance.MainGrid.Rows[1].Cells[1].Value = "Paris";
             Assert.Equal(4, filtered.RowCount);
             filter.Text = "";
@@ -99,7 +99,7 @@ public class StartTests
             grid.EditingControl.Text = "Ida";
             grid.EndEdit();
             Assert.Equal(5, filtered.RowCount);
-            Assert.Equal("Ida", filtered.GetValue(3, 0));
+            Assert.Equal("Ida", filtered.GetCellValue(3, 0));
             Assert.Equal(new[] { "Name", "City" }, new[] { filtered.GetColumnName(0), filtered.GetColumnName(1) });
         });
     }

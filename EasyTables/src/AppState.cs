@@ -108,12 +108,6 @@ public sealed class AppState
 
     #region Methods
 
-    /// <summary>Same as <see cref="Instance"/>.</summary>
-    public static AppState ch()
-    {
-        return Instance;
-    }
-
     /// <summary>
     /// Gets the main window.
     /// </summary>
@@ -141,7 +135,7 @@ public sealed class AppState
     /// <summary>
     /// Gets how a column stands as a field in a form letter.
     /// </summary>
-    public static string oj(string columnName)
+    public static string GetFormField(string columnName)
     {
         return "<<" + columnName + ">>";
     }

@@ -68,7 +68,7 @@ public sealed class ColumnFormulaDialog : FormsAndControls.FormStandard
     {
       if (dataGridView_tables.SelectedCells.Count == 0)
       {
-        MessageBox.Show(this, ResourceStrings.GetLanguageText(-121384943));
+        MessageBox.Show(this, ResourceStrings.Get(-121384943));
         Close(DialogResult.Cancel);
         return;
       }
@@ -76,8 +76,8 @@ public sealed class ColumnFormulaDialog : FormsAndControls.FormStandard
         columnTextOriginal = AppState.GetSqlTable().GetColumnText(columnNameSelected);
         formattedText.Text = columnTextOriginal;
 
-        label_columnNameText.Text = string.Format(ResourceStrings.GetLanguageText(-121384757), columnNameSelected);
-        label_insertColumn.Text = string.Format(ResourceStrings.GetLanguageText(-121384832), columnNameSelected);
+        label_columnNameText.Text = string.Format(ResourceStrings.Get(-121384757), columnNameSelected);
+        label_insertColumn.Text = string.Format(ResourceStrings.Get(-121384832), columnNameSelected);
 
         addColumnNamesToGrid();
         addOperatorsToGrid();
@@ -86,11 +86,11 @@ public sealed class ColumnFormulaDialog : FormsAndControls.FormStandard
     /// <summary>Add all possible mathematical operators to the list box.</summary>
     void addOperatorsToGrid()
     {
-        formulaOperators.Items.Add(ResourceStrings.GetLanguageText(-121384812));
-        formulaOperators.Items.Add(ResourceStrings.GetLanguageText(-121384598));
-        formulaOperators.Items.Add(ResourceStrings.GetLanguageText(-121384584));
-        formulaOperators.Items.Add(ResourceStrings.GetLanguageText(-121384631));
-        formulaOperators.Items.Add(ResourceStrings.GetLanguageText(-121384614));
+        formulaOperators.Items.Add(ResourceStrings.Get(-121384812));
+        formulaOperators.Items.Add(ResourceStrings.Get(-121384598));
+        formulaOperators.Items.Add(ResourceStrings.Get(-121384584));
+        formulaOperators.Items.Add(ResourceStrings.Get(-121384631));
+        formulaOperators.Items.Add(ResourceStrings.Get(-121384614));
     }
 
     /// <summary>Add all the database column names to the list box.</summary>
@@ -107,7 +107,7 @@ public sealed class ColumnFormulaDialog : FormsAndControls.FormStandard
     /// <summary>Triggered when the column names listbox is changed.</summary>
     void listbox_columnNames_SelectedIndexChanged(object sender, EventArgs e)
     {
-        string insertValue = String.Format(ResourceStrings.GetLanguageText(-121382332), listbox_columnNames.SelectedItem);
+        string insertValue = String.Format(ResourceStrings.Get(-121382332), listbox_columnNames.SelectedItem);
         insertControlValue(insertValue);
     }
 
@@ -117,19 +117,19 @@ public sealed class ColumnFormulaDialog : FormsAndControls.FormStandard
         switch (formulaOperators.SelectedIndex)
         {
             case 0:
-                insertControlValue(ResourceStrings.GetLanguageText(-121384662));
+                insertControlValue(ResourceStrings.Get(-121384662));
                 break;
             case 1:
-                insertControlValue(ResourceStrings.GetLanguageText(-121384670));
+                insertControlValue(ResourceStrings.Get(-121384670));
                 break;
             case 2:
-                insertControlValue(ResourceStrings.GetLanguageText(-121382368));
+                insertControlValue(ResourceStrings.Get(-121382368));
                 break;
             case 3:
-                insertControlValue(ResourceStrings.GetLanguageText(-121384646));
+                insertControlValue(ResourceStrings.Get(-121384646));
                 break;
             case 4:
-                insertControlValue(ResourceStrings.GetLanguageText(-121384654));
+                insertControlValue(ResourceStrings.Get(-121384654));
                 break;
         }
     }
@@ -150,7 +150,7 @@ public sealed class ColumnFormulaDialog : FormsAndControls.FormStandard
         }
         else
         {
-            formattedText.SelectedText = ResourceStrings.GetLanguageText(-121384699) + value;
+            formattedText.SelectedText = ResourceStrings.Get(-121384699) + value;
             formattedText.Select(formattedText.Text.Length, 0);
         }
         formattedText.Focus();
@@ -181,7 +181,7 @@ public sealed class ColumnFormulaDialog : FormsAndControls.FormStandard
         {
             if (knownColumnNames.IndexOf(currentColumn) == -1)
             {
-                MessageBox.Show(this, String.Format(ResourceStrings.GetLanguageText(-121384675), currentColumn ));
+                MessageBox.Show(this, String.Format(ResourceStrings.Get(-121384675), currentColumn ));
                 return false;
             }
         }
@@ -230,22 +230,22 @@ public sealed class ColumnFormulaDialog : FormsAndControls.FormStandard
         label_columnNameText.AutoSize = true;
         label_columnNameText.Location = new Point(13, 9);
         label_columnNameText.Margin = new Padding(4, 0, 4, 0);
-        label_columnNameText.Name = ResourceStrings.GetLanguageText(-121384452);
+        label_columnNameText.Name = ResourceStrings.Get(-121384452);
         label_columnNameText.Size = new Size(45, 16);
         label_columnNameText.TabIndex = 0;
-        label_columnNameText.Text = ResourceStrings.GetLanguageText(-121383911);
+        label_columnNameText.Text = ResourceStrings.Get(-121383911);
         // label_insertColumn
         label_insertColumn.AutoSize = true;
         label_insertColumn.Location = new Point(13, 52);
         label_insertColumn.Margin = new Padding(4, 0, 4, 0);
-        label_insertColumn.Name = ResourceStrings.GetLanguageText(-121384457);
+        label_insertColumn.Name = ResourceStrings.Get(-121384457);
         label_insertColumn.Size = new Size(45, 16);
         label_insertColumn.TabIndex = 1;
-        label_insertColumn.Text = ResourceStrings.GetLanguageText(-121383911);
+        label_insertColumn.Text = ResourceStrings.Get(-121383911);
         // formattedText
         formattedText.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
         formattedText.Location = new Point(16, 71);
-        formattedText.Name = ResourceStrings.GetLanguageText(-121384508);
+        formattedText.Name = ResourceStrings.Get(-121384508);
         formattedText.Size = new Size(361, 22);
         formattedText.TabIndex = 2;
         // listbox_columnNames
@@ -253,7 +253,7 @@ public sealed class ColumnFormulaDialog : FormsAndControls.FormStandard
         listbox_columnNames.FormattingEnabled = true;
         listbox_columnNames.ItemHeight = 16;
         listbox_columnNames.Location = new Point(16, 108);
-        listbox_columnNames.Name = ResourceStrings.GetLanguageText(-121384492);
+        listbox_columnNames.Name = ResourceStrings.Get(-121384492);
         listbox_columnNames.Size = new Size(235, 180);
         listbox_columnNames.TabIndex = 3;
         listbox_columnNames.SelectedIndexChanged += new EventHandler(listbox_columnNames_SelectedIndexChanged);
@@ -262,26 +262,26 @@ public sealed class ColumnFormulaDialog : FormsAndControls.FormStandard
         formulaOperators.FormattingEnabled = true;
         formulaOperators.ItemHeight = 16;
         formulaOperators.Location = new Point(257, 108);
-        formulaOperators.Name = ResourceStrings.GetLanguageText(-121384544);
+        formulaOperators.Name = ResourceStrings.Get(-121384544);
         formulaOperators.Size = new Size(120, 180);
         formulaOperators.TabIndex = 4;
         formulaOperators.SelectedIndexChanged += new EventHandler(formulaOperators_SelectedIndexChanged);
         // buttonCancel
         buttonCancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
         buttonCancel.Location = new Point(302, 292);
-        buttonCancel.Name = ResourceStrings.GetLanguageText(-121383653);
+        buttonCancel.Name = ResourceStrings.Get(-121383653);
         buttonCancel.Size = new Size(75, 28);
         buttonCancel.TabIndex = 6;
-        buttonCancel.Text = ResourceStrings.GetLanguageText(-121383448);
+        buttonCancel.Text = ResourceStrings.Get(-121383448);
         buttonCancel.UseVisualStyleBackColor = true;
         buttonCancel.Click += new EventHandler(buttonCancel_Click);
         // buttonOk
         buttonOk.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
         buttonOk.Location = new Point(221, 292);
-        buttonOk.Name = ResourceStrings.GetLanguageText(-121383563);
+        buttonOk.Name = ResourceStrings.Get(-121383563);
         buttonOk.Size = new Size(75, 28);
         buttonOk.TabIndex = 5;
-        buttonOk.Text = ResourceStrings.GetLanguageText(-121383602);
+        buttonOk.Text = ResourceStrings.Get(-121383602);
         buttonOk.UseVisualStyleBackColor = true;
         buttonOk.Click += new EventHandler(buttonOk_Click);
         // form
@@ -297,8 +297,8 @@ public sealed class ColumnFormulaDialog : FormsAndControls.FormStandard
         Controls.Add(label_columnNameText);
         FormBorderStyle = FormBorderStyle.None;
         Margin = new Padding(5);
-        Name = ResourceStrings.GetLanguageText(-121384564);
-        Text = ResourceStrings.GetLanguageText(-121384564);
+        Name = ResourceStrings.Get(-121384564);
+        Text = ResourceStrings.Get(-121384564);
         Load += new EventHandler(columnEditForm_Load);
         ResumeLayout(false);
         PerformLayout();

@@ -8,7 +8,7 @@ using FormsAndControls;
 
 #endregion
 
-public class Container
+public sealed class Container
 {
     public Container() { }
 
@@ -41,7 +41,7 @@ public class Container
     /// <summary>
     /// Gets the folder of the form letters, made when missing.
     /// </summary>
-    public static string br()
+    public static string GetFormsFolder()
     {
         string folder = Path.Combine(GetFolder(), "Forms");
         Directory.CreateDirectory(folder);

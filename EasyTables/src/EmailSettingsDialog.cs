@@ -62,7 +62,7 @@ public sealed class EmailSettingsDialog : FormStandard
     /// <summary>
     /// Gets the values of the dialog.
     /// </summary>
-    public IO.Email.EmailSettings il()
+    public IO.Email.EmailSettings GetEmailSettings()
     {
         return new IO.Email.EmailSettings(textServer.Text, (int)numericPort.Value, textFrom.Text,
                                           textSubject.Text, textAddressColumn.Text);

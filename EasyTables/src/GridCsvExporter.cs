@@ -52,14 +52,14 @@ public sealed class GridCsvExporter
         {
             return false;
         }
-        var wantToRenderDialog1 = ResourceStrings.GetString(-121388877);
-        var wantToRenderDialog2 = ResourceStrings.GetString(-121388754);
+        var wantToRenderDialog1 = ResourceStrings.Get(-121388877);
+        var wantToRenderDialog2 = ResourceStrings.Get(-121388754);
         if (MessageBox.Show(closing, wantToRenderDialog1, wantToRenderDialog2, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
         {
             File.Delete(usersFile);
             return false;
         }
-        AppState.GetFormBase().SendIeCsvToLoad(usersFile, false, false);
+        AppState.GetFormBase().LoadCsv(usersFile, false, false);
         File.Delete(usersFile);
         return true;
     }

@@ -77,7 +77,7 @@ public sealed class MainForm : Form
     /// <param name="file">The CSV file; its first line holds the column names</param>
     /// <param name="append">No behaviour: the one caller passes false</param>
     /// <param name="silent">No behaviour: the one caller passes false</param>
-    public void SendIeCsvToLoad(string file, bool append, bool silent)
+    public void LoadCsv(string file, bool append, bool silent)
     {
         Csv csv = Csv.Load(file, Settings.Default.Delimiter);
         propGrid.Rows.Clear();

@@ -105,7 +105,7 @@ public sealed class NumericPairDialog: FormsAndControls.FormStandard
         groupBoxDimensions.Controls.Add(labelRows);
         groupBoxDimensions.Location = new Point(16, 8);
         groupBoxDimensions.Margin = new Padding(4);
-        groupBoxDimensions.Name = ResourceStrings.GetLanguageText(-121383800);
+        groupBoxDimensions.Name = ResourceStrings.Get(-121383800);
         groupBoxDimensions.Padding = new Padding(4);
         groupBoxDimensions.Size = new Size(275, 82);
         groupBoxDimensions.TabIndex = 0;
@@ -114,7 +114,7 @@ public sealed class NumericPairDialog: FormsAndControls.FormStandard
         numberOfColumnsInput.Location = new Point(175, 49);
         numberOfColumnsInput.Margin = new Padding(4);
         numberOfColumnsInput.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
-        numberOfColumnsInput.Name = ResourceStrings.GetLanguageText(-121384546);
+        numberOfColumnsInput.Name = ResourceStrings.Get(-121384546);
         numberOfColumnsInput.Size = new Size(92, 22);
         numberOfColumnsInput.TabIndex = 4;
         numberOfColumnsInput.Value = new decimal(new int[] { 1, 0, 0, 0 });
@@ -122,7 +122,7 @@ public sealed class NumericPairDialog: FormsAndControls.FormStandard
         numberOfRowsInput.Location = new Point(175, 17);
         numberOfRowsInput.Margin = new Padding(4);
         numberOfRowsInput.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
-        numberOfRowsInput.Name = ResourceStrings.GetLanguageText(-121385364);
+        numberOfRowsInput.Name = ResourceStrings.Get(-121385364);
         numberOfRowsInput.Size = new Size(92, 22);
         numberOfRowsInput.TabIndex = 3;
         numberOfRowsInput.Value = new decimal(new int[] { 1, 0, 0, 0 });
@@ -130,34 +130,34 @@ public sealed class NumericPairDialog: FormsAndControls.FormStandard
         labelColumns.AutoSize = true;
         labelColumns.Location = new Point(8, 52);
         labelColumns.Margin = new Padding(4, 0, 4, 0);
-        labelColumns.Name = ResourceStrings.GetLanguageText(-121383945);
+        labelColumns.Name = ResourceStrings.Get(-121383945);
         labelColumns.Size = new Size(104, 16);
         labelColumns.TabIndex = 2;
-        labelColumns.Text = ResourceStrings.GetLanguageText(-121385345);
+        labelColumns.Text = ResourceStrings.Get(-121385345);
         // labelRows
         labelRows.AutoSize = true;
         labelRows.Location = new Point(8, 20);
         labelRows.Margin = new Padding(4, 0, 4, 0);
-        labelRows.Name = ResourceStrings.GetLanguageText(-121383911);
+        labelRows.Name = ResourceStrings.Get(-121383911);
         labelRows.Size = new Size(126, 16);
         labelRows.TabIndex = 0;
-        labelRows.Text = ResourceStrings.GetLanguageText(-121385403);
+        labelRows.Text = ResourceStrings.Get(-121385403);
         // buttonCancel
         buttonCancel.Location = new Point(158, 98);
         buttonCancel.Margin = new Padding(4);
-        buttonCancel.Name = ResourceStrings.GetLanguageText(-121383653);
+        buttonCancel.Name = ResourceStrings.Get(-121383653);
         buttonCancel.Size = new Size(100, 28);
         buttonCancel.TabIndex = 1;
-        buttonCancel.Text = ResourceStrings.GetLanguageText(-121383448);
+        buttonCancel.Text = ResourceStrings.Get(-121383448);
         buttonCancel.UseVisualStyleBackColor = true;
         buttonCancel.Click += new EventHandler(buttonCancel_Click);
         // buttonOk
         buttonOk.Location = new Point(50, 98);
         buttonOk.Margin = new Padding(4);
-        buttonOk.Name = ResourceStrings.GetLanguageText(-121383563);
+        buttonOk.Name = ResourceStrings.Get(-121383563);
         buttonOk.Size = new Size(100, 28);
         buttonOk.TabIndex = 2;
-        buttonOk.Text = ResourceStrings.GetLanguageText(-121383602);
+        buttonOk.Text = ResourceStrings.Get(-121383602);
         buttonOk.UseVisualStyleBackColor = true;
         buttonOk.Click += new EventHandler(buttonOk_Click);
         // form
@@ -171,9 +171,9 @@ public sealed class NumericPairDialog: FormsAndControls.FormStandard
         Margin = new Padding(5);
         MaximizeBox = false;
         MinimizeBox = false;
-        Name = ResourceStrings.GetLanguageText(-121385428);
+        Name = ResourceStrings.Get(-121385428);
         ShowInTaskbar = false;
-        Text = ResourceStrings.GetLanguageText(-121385438);
+        Text = ResourceStrings.Get(-121385438);
         Load += new EventHandler(dropDownChanger_Load);
         groupBoxDimensions.ResumeLayout(false);
         groupBoxDimensions.PerformLayout();

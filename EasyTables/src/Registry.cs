@@ -13,10 +13,10 @@ public sealed class Registry
     /// Gets the names of the form letters, in order.
     /// </summary>
     /// <param name="names">The names, without the extension</param>
-    public void cm(out List<string> names)
+    public void GetFormNames(out List<string> names)
     {
         names = new List<string>();
-        foreach (string file in Directory.GetFiles(Container.br(), "*" + ResourceStrings.fg(-121386087)))
+        foreach (string file in Directory.GetFiles(Container.GetFormsFolder(), "*" + ResourceStrings.Get(-121386087)))
         {
             names.Add(Path.GetFileNameWithoutExtension(file));
         }

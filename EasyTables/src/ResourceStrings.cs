@@ -179,23 +179,5 @@ public static class ResourceStrings
         return propTexts[id];
     }
 
-    /// <summary>Same as <see cref="Get"/>.</summary>
-    public static string GetString(int id)
-    {
-        return Get(id);
-    }
-
-    /// <summary>Same as <see cref="Get"/>.</summary>
-    public static string GetLanguageText(int id)
-    {
-        return Get(id);
-    }
-
-    /// <summary>Same as <see cref="Get"/>.</summary>
-    public static string fg(int id)
-    {
-        return Get(id);
-    }
-
     #endregion
 }

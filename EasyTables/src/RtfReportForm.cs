@@ -59,18 +59,18 @@ public sealed partial class RtfReportForm : FormStandard
 	void SetTooltip()
 	{
 		FormsAndControls.Controls.SetStandardTooltip( ref tt );
-		tt.SetToolTip( cmdNew, ResourceStrings.fg( -121385501 ) );
-		tt.SetToolTip( cmdClose, ResourceStrings.fg( -121385830 ) );
-		tt.SetToolTip( cmdDelete, ResourceStrings.fg( -121385512 ) );
-		tt.SetToolTip( bmpEmail, ResourceStrings.fg( -121385585 ) );
-		tt.SetToolTip( cmdList, ResourceStrings.fg( -121386381 ) );
-		tt.SetToolTip( bmpNextRow, ResourceStrings.fg( -121386483 ) );
-		tt.SetToolTip( bmpPrevRow, ResourceStrings.fg( -121386469 ) );
-		tt.SetToolTip( cmdPrint, ResourceStrings.fg( -121386243 ) );
-		tt.SetToolTip( cmdPrintAll, ResourceStrings.fg( -121386300 ) );
-		tt.SetToolTip( cmdPrintDisplay, ResourceStrings.fg( -121386321 ) );
-		tt.SetToolTip( cmdPageSetup, ResourceStrings.fg( -121386310 ) );
-		tt.SetToolTip( cmdOk, ResourceStrings.fg( -121386345 ) );
+		tt.SetToolTip( cmdNew, ResourceStrings.Get( -121385501 ) );
+		tt.SetToolTip( cmdClose, ResourceStrings.Get( -121385830 ) );
+		tt.SetToolTip( cmdDelete, ResourceStrings.Get( -121385512 ) );
+		tt.SetToolTip( bmpEmail, ResourceStrings.Get( -121385585 ) );
+		tt.SetToolTip( cmdList, ResourceStrings.Get( -121386381 ) );
+		tt.SetToolTip( bmpNextRow, ResourceStrings.Get( -121386483 ) );
+		tt.SetToolTip( bmpPrevRow, ResourceStrings.Get( -121386469 ) );
+		tt.SetToolTip( cmdPrint, ResourceStrings.Get( -121386243 ) );
+		tt.SetToolTip( cmdPrintAll, ResourceStrings.Get( -121386300 ) );
+		tt.SetToolTip( cmdPrintDisplay, ResourceStrings.Get( -121386321 ) );
+		tt.SetToolTip( cmdPageSetup, ResourceStrings.Get( -121386310 ) );
+		tt.SetToolTip( cmdOk, ResourceStrings.Get( -121386345 ) );
 	}
 
 	/// <summary> Fromatting buttons </summary>
@@ -102,7 +102,7 @@ public sealed partial class RtfReportForm : FormStandard
 		}
 		catch ( Exception ex )
 		{
-			MessageBox.Show( this, ex.Message.ToString(), ResourceStrings.fg( -121386124 ) );
+			MessageBox.Show( this, ex.Message.ToString(), ResourceStrings.Get( -121386124 ) );
 		}
 	}
 
@@ -129,8 +129,8 @@ public sealed partial class RtfReportForm : FormStandard
 			return;
 		}
 		DialogResult result = MessageBox.Show( this, 
-		                                      string.Format( ResourceStrings.fg( -121386168 ), sCurFileName ), 
-		                                      ResourceStrings.fg( -121386179 ), 
+		                                      string.Format( ResourceStrings.Get( -121386168 ), sCurFileName ), 
+		                                      ResourceStrings.Get( -121386179 ), 
 		                                      MessageBoxButtons.YesNo,                                        
 		                                      MessageBoxIcon.Question );
 		if ( result == DialogResult.No )
@@ -242,7 +242,7 @@ public sealed partial class RtfReportForm : FormStandard
 		name = string.Empty;
 		frmInput.InputType = FormUserInput.InputTypes.SaveListName;
 		if ( frmInput.ShowDialog( 
-			this, ResourceStrings.fg( -121386230 ), ResourceStrings.fg( -121386217 ), ResourceStrings.fg( -121386013 ) ) == DialogResult.Cancel )
+			this, ResourceStrings.Get( -121386230 ), ResourceStrings.Get( -121386217 ), ResourceStrings.Get( -121386013 ) ) == DialogResult.Cancel )
 		{
 			return false;
 		}
@@ -266,7 +266,7 @@ public sealed partial class RtfReportForm : FormStandard
 		}
 		catch ( Exception err  )
 		{
-			MessageBox.Show( this, err.Message.ToString(), ResourceStrings.fg( -121386124 ) );
+			MessageBox.Show( this, err.Message.ToString(), ResourceStrings.Get( -121386124 ) );
 		}
 	}
 
@@ -326,8 +326,8 @@ public sealed partial class RtfReportForm : FormStandard
 				bStart = true;
 			}
 			DialogResult dlgResult = MessageBox.Show( this,
-			                                         ResourceStrings.fg( -121386065 ),
-			                                         ResourceStrings.fg( -121382067 ),
+			                                         ResourceStrings.Get( -121386065 ),
+			                                         ResourceStrings.Get( -121382067 ),
 			                                         MessageBoxButtons.YesNoCancel,
 			                                         MessageBoxIcon.Question );
 
@@ -353,9 +353,9 @@ public sealed partial class RtfReportForm : FormStandard
 	string BuildRtfFilePath( string sName )
 	{
 		string sPath;
-		string sAppdataPath = Container.br();
+		string sAppdataPath = global::Container.GetFormsFolder();
 		sPath = Path.Combine( sAppdataPath, sName );
-		sPath = Path.ChangeExtension( sPath, ResourceStrings.fg( -121386087 ) );
+		sPath = Path.ChangeExtension( sPath, ResourceStrings.Get( -121386087 ) );
 		return sPath;
 	}
 
@@ -369,8 +369,8 @@ public sealed partial class RtfReportForm : FormStandard
 		catch ( Exception )
 		{
 			DialogResult dlgresultMsg = MessageBox.Show( this, 
-			                                            ResourceStrings.fg( -121386094 ), 
-			                                            ResourceStrings.fg( -121386970 ), 
+			                                            ResourceStrings.Get( -121386094 ), 
+			                                            ResourceStrings.Get( -121386970 ), 
 			                                            MessageBoxButtons.YesNo, 
 			                                            MessageBoxIcon.Exclamation );
 
@@ -427,7 +427,7 @@ public sealed partial class RtfReportForm : FormStandard
 
 	void LabelShowRow( int nRow, int nTotalRows )
 	{
-		lblFormName.Text = string.Format( ResourceStrings.fg( -121386960 ), nRow + 1, nTotalRows );
+		lblFormName.Text = string.Format( ResourceStrings.Get( -121386960 ), nRow + 1, nTotalRows );
 	}
 
 	/// <summary>Get and Set the RTF text for each row</summary>
@@ -447,7 +447,7 @@ public sealed partial class RtfReportForm : FormStandard
 		for ( int nCol = 0; nCol < gridTable.ColumnCount; nCol++ )
 		{
 			sValue = gridTable.GetCellValue( nRow, nCol );
-			SetRtfForField( AppState.oj( gridTable.GetColumnName( nCol ) ), sValue, ref sRtf );
+			SetRtfForField( AppState.GetFormField( gridTable.GetColumnName( nCol ) ), sValue, ref sRtf );
 		}
 	}
 
@@ -599,7 +599,7 @@ public sealed partial class RtfReportForm : FormStandard
 
 	void OnClickFormTable( object sender, EventArgs e )
 	{
-		String xStr = AppState.oj( lstvData.SelectedItem.ToString() );
+		String xStr = AppState.GetFormField( lstvData.SelectedItem.ToString() );
 		rtfTextBox.SelectedText = xStr;
 		rtfTextBox.Focus();
 	}
@@ -622,13 +622,13 @@ public sealed partial class RtfReportForm : FormStandard
 				return;
 			}
 			fDone = true;
-			emailSettings = new IO.Email.EmailSettings( dlgEmail.il() );
-			nAddressCol = AppState.ch().MainGrid.GetColumnIndex( emailSettings.sEmailAddressTo );
+			emailSettings = new IO.Email.EmailSettings( dlgEmail.GetEmailSettings() );
+			nAddressCol = AppState.Instance.MainGrid.GetColumnIndex( emailSettings.sEmailAddressTo );
 			if ( nAddressCol < 0 )
 			{
 				MessageBox.Show( this, 
-				                ResourceStrings.fg( -121386780 ), 
-				                ResourceStrings.fg( -121386644 ), 
+				                ResourceStrings.Get( -121386780 ), 
+				                ResourceStrings.Get( -121386644 ), 
 				                MessageBoxButtons.OK, 
 				                MessageBoxIcon.Hand );
 				fDone = false;
@@ -637,11 +637,11 @@ public sealed partial class RtfReportForm : FormStandard
 			{
 				if ( btnUseFilteredTable.Checked )
 				{
-					gridMail = AppState.ch().FilterGrid;
+					gridMail = AppState.Instance.FilterGrid;
 				}
 				else
 				{
-					gridMail = AppState.ch().MainGrid;
+					gridMail = AppState.Instance.MainGrid;
 				}
 				if ( !CheckEmailAddresses( gridMail, nAddressCol ) )
 				{
@@ -649,10 +649,10 @@ public sealed partial class RtfReportForm : FormStandard
 				}
 				else
 				{
-					FormWait.ShowWaitForm( ResourceStrings.fg( -121386633 ) );
+					FormWait.ShowWaitForm( ResourceStrings.Get( -121386633 ) );
 					for ( int nRow = 0; nRow < gridMail.Rows.Count; nRow++ )
 					{
-						sAddress = gridMail.GetValue( nRow, nAddressCol );
+						sAddress = gridMail.GetCellValue( nRow, nAddressCol );
 						if ( sAddress != string.Empty )
 						{
 							emailSettings.sEmailAddressTo = sAddress;
@@ -662,7 +662,7 @@ public sealed partial class RtfReportForm : FormStandard
 							if ( fSendFailed )
 							{
 								FormWait.CloseWaitForm();
-								MessageBox.Show( this, string.Format( ResourceStrings.fg( -121386657 ), sErrMsg ) );
+								MessageBox.Show( this, string.Format( ResourceStrings.Get( -121386657 ), sErrMsg ) );
 								fDone = false;
 								break;
 							}
@@ -686,7 +686,7 @@ public sealed partial class RtfReportForm : FormStandard
 		sInvalid = string.Empty;
 		for ( int nRow = 0; nRow < grid.Rows.Count; nRow++ )
 		{
-			sValue = grid.GetValue( nRow, nCol );
+			sValue = grid.GetCellValue( nRow, nCol );
 			if ( sValue != string.Empty )
 			{
 				lstAddresses.Add( sValue );
@@ -698,13 +698,13 @@ public sealed partial class RtfReportForm : FormStandard
 			{
 				if ( sInvalid != string.Empty )
 				{
-					sInvalid += ResourceStrings.fg( -121386508 );
+					sInvalid += ResourceStrings.Get( -121386508 );
 				}
 				sInvalid += sItem;
 			}
 			if ( MessageBox.Show( this, 
-			                     string.Format( ResourceStrings.fg( -121386545 ), sInvalid ), 
-			                     ResourceStrings.fg( -121386607 ), 
+			                     string.Format( ResourceStrings.Get( -121386545 ), sInvalid ), 
+			                     ResourceStrings.Get( -121386607 ), 
 			                     MessageBoxButtons.OKCancel, 
 			                     MessageBoxIcon.Hand ) == DialogResult.Cancel )
 			{
@@ -712,7 +712,7 @@ public sealed partial class RtfReportForm : FormStandard
 			}
 			if ( lstValid.Count == 0 )
 			{
-				MessageBox.Show( this, ResourceStrings.fg( -121387393 ) );
+				MessageBox.Show( this, ResourceStrings.Get( -121387393 ) );
 				return false;
 			}
 		}
@@ -731,7 +731,7 @@ public sealed partial class RtfReportForm : FormStandard
 		catch ( Exception ex )
 		{
 			MessageBox.Show( this, 
-			                ResourceStrings.fg( -121387519 ) + ex.Message, 
+			                ResourceStrings.Get( -121387519 ) + ex.Message, 
 			                this.Text, 
 			                MessageBoxButtons.OK, 
 			                MessageBoxIcon.Hand );
@@ -742,11 +742,11 @@ public sealed partial class RtfReportForm : FormStandard
 	{
 		if ( btnUseFilteredTable.Checked )
 		{
-			gridTable = AppState.ch().FilterGrid;
+			gridTable = AppState.Instance.FilterGrid;
 		}
 		else
 		{
-			gridTable = AppState.ch().MainGrid;
+			gridTable = AppState.Instance.MainGrid;
 		}
 		nCurFormRow = 0;
 		string sRtf;
@@ -776,11 +776,11 @@ public sealed partial class RtfReportForm : FormStandard
 		btnUseFilteredTable.Checked = Settings.Default.UseFilteredTable;
 		if ( btnUseFilteredTable.Checked )
 		{
-			gridTable = AppState.ch().FilterGrid;
+			gridTable = AppState.Instance.FilterGrid;
 		}
 		else
 		{
-			gridTable = AppState.ch().MainGrid;
+			gridTable = AppState.Instance.MainGrid;
 		}
 		SizeToNormalValue();
 
@@ -793,7 +793,7 @@ public sealed partial class RtfReportForm : FormStandard
 		ListBox Listb;
 		Listb = lstvForms;
 		List<string> Listtabe;
-		dbFiles.cm( out Listtabe );
+		dbFiles.GetFormNames( out Listtabe );
 		foreach ( string sItem in Listtabe )
 		{
 			Listb.Items.Add( sItem );
@@ -805,7 +805,7 @@ public sealed partial class RtfReportForm : FormStandard
 		List<string> sListData;
 
 		// Set ColumnNames
-		AppState.ch().MainGrid.GetColumnNames( out sListData );
+		AppState.Instance.MainGrid.GetColumnNames( out sListData );
 
 		foreach ( string sItem in sListData )
 		{
@@ -842,19 +842,19 @@ public sealed partial class RtfReportForm : FormStandard
 	void SizeToNormalValue()
 	{
 		fProgChangeListboxSel = true;
-		int nTemp = cbxFont.Items.IndexOf( ResourceStrings.fg( -121386048 ) );
+		int nTemp = cbxFont.Items.IndexOf( ResourceStrings.Get( -121386048 ) );
 		if ( nTemp != -1 )
 		{
 			LstvSelectedIndexInner( cbxFont, nTemp );
 		}
-		nTemp = cbxSize.Items.IndexOf( ResourceStrings.fg( -121386028 ) );
+		nTemp = cbxSize.Items.IndexOf( ResourceStrings.Get( -121386028 ) );
 		if ( nTemp != -1 )
 		{
 			LstvSelectedIndexInner( cbxSize, nTemp );
 		}
 		fProgChangeListboxSel = false;
 
-		ChangeFontAndSize( ResourceStrings.fg( -121386048 ), ResourceStrings.fg( -121386028 ) );
+		ChangeFontAndSize( ResourceStrings.Get( -121386048 ), ResourceStrings.Get( -121386028 ) );
 		if ( lstvForms.Items.Count > 0 )
 		{
 			LstvFormsSelIndexInner( lstvForms, 0 );

@@ -56,12 +56,6 @@ namespace FormsAndControls
             return value == null ? string.Empty : value.ToString();
         }
 
-        /// <summary>Same as <see cref="GetCellValue"/>.</summary>
-        public string GetValue(int row, int column)
-        {
-            return GetCellValue(row, column);
-        }
-
         /// <summary>
         /// Gets the columns and rows of the grid, without the new-row line, as CSV.
         /// </summary>

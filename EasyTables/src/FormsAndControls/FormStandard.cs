@@ -25,13 +25,6 @@ namespace FormsAndControls
             StartPosition = FormStartPosition.CenterParent;
         }
 
-        /// <summary>
-        /// The program's files (<see cref="global::Container"/>), in place of the component's container.
-        /// </summary>
-        protected new class Container : global::Container
-        {
-        }
-
         #region Events
 
         /// <summary>Handles the Enter key of the form.</summary>

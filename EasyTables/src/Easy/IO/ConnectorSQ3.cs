@@ -24,7 +24,7 @@ namespace Easy.IO
         /// </summary>
         public void getColumnNamesFromText(string text, out List<string> names)
         {
-            string[] parts = ResourceStrings.GetLanguageText(-121382332).Split(new string[] { "{0}" }, StringSplitOptions.None);
+            string[] parts = ResourceStrings.Get(-121382332).Split(new string[] { "{0}" }, StringSplitOptions.None);
             names = new List<string>();
             foreach (Match match in Regex.Matches(text, Regex.Escape(parts[0]) + "(.*?)" + Regex.Escape(parts[1])))
             {
@@ -46,7 +46,7 @@ namespace Easy.IO
                 List<string> parameters = new List<string>();
                 for (int column = 0; column < grid.ColumnCount; column++)
                 {
-                    columns.Add(string.Format(ResourceStrings.GetLanguageText(-121382332), grid.GetColumnName(column)) + " NUMERIC");
+                    columns.Add(string.Format(ResourceStrings.Get(-121382332), grid.GetColumnName(column)) + " NUMERIC");
                     parameters.Add("@p" + column);
                 }
                 using (SqliteCommand create = new SqliteCommand("CREATE TABLE t (" + string.Join(", ", columns) + ")", connection))
