@@ -137,13 +137,13 @@ public class StartTests
     public void DelimiterSettingsAreReadBackAfterARestart()
     {
         DelimiterSettings.SetDelimiter("|");
-        DelimiterSettings.SetDelimiterMode(DelimiterMode2.Detect);
+        DelimiterSettings.SetDelimiterMode(DelimiterMode.Detect);
         DelimiterSettings.SaveSettings();
         EasyTables.Properties.Settings restarted = new EasyTables.Properties.Settings();
         Assert.Equal("|", restarted.Delimiter);
-        Assert.Equal(DelimiterMode2.Detect, (DelimiterMode2)restarted.DelimiterMode);
+        Assert.Equal(DelimiterMode.Detect, (DelimiterMode)restarted.DelimiterMode);
         DelimiterSettings.SetDelimiter(";");
-        DelimiterSettings.SetDelimiterMode(DelimiterMode2.Fixed);
+        DelimiterSettings.SetDelimiterMode(DelimiterMode.Fixed);
         DelimiterSettings.SaveSettings();
     }
 

@@ -17,12 +17,12 @@ public sealed partial class DelimiterSettings
         EasyTables.Properties.Settings.Default.Delimiter = value;
     }
 
-    public static DelimiterMode2 GetDelimiterMode()
+    public static DelimiterMode GetDelimiterMode()
     {
-        return (DelimiterMode2)EasyTables.Properties.Settings.Default.DelimiterMode;
+        return (DelimiterMode)EasyTables.Properties.Settings.Default.DelimiterMode;
     }
 
-    public static void SetDelimiterMode(DelimiterMode2 value)
+    public static void SetDelimiterMode(DelimiterMode value)
     {
         EasyTables.Properties.Settings.Default.DelimiterMode = (int)value;
     }

@@ -120,7 +120,7 @@ partial class RtfReportForm
 		this.bmpRight.Appearance = System.Windows.Forms.Appearance.Button;
 		this.bmpRight.AutoSize = true;
 		this.bmpRight.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-		this.bmpRight.Image = ((System.Drawing.Image)(Resources2.GetBitmap33()));
+		this.bmpRight.Image = Resources.GetAlignRight();
 		this.bmpRight.Location = new System.Drawing.Point(251, 4);
 		this.bmpRight.Name = "bmpRight";
 		this.bmpRight.Size = new System.Drawing.Size(38, 38);
@@ -142,7 +142,7 @@ partial class RtfReportForm
 		this.bmpCenter.Appearance = System.Windows.Forms.Appearance.Button;
 		this.bmpCenter.AutoSize = true;
 		this.bmpCenter.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-		this.bmpCenter.Image = ((System.Drawing.Image)(Resources2.GetBitmap04()));
+		this.bmpCenter.Image = Resources.GetCenter();
 		this.bmpCenter.Location = new System.Drawing.Point(207, 4);
 		this.bmpCenter.Name = "bmpCenter";
 		this.bmpCenter.Size = new System.Drawing.Size(38, 38);
@@ -155,7 +155,7 @@ partial class RtfReportForm
 		this.bmpBold.Appearance = System.Windows.Forms.Appearance.Button;
 		this.bmpBold.AutoSize = true;
 		this.bmpBold.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-		this.bmpBold.Image = ((System.Drawing.Image)(Resources2.GetBitmap03()));
+		this.bmpBold.Image = Resources.GetBold();
 		this.bmpBold.Location = new System.Drawing.Point(8, 4);
 		this.bmpBold.Name = "bmpBold";
 		this.bmpBold.Size = new System.Drawing.Size(38, 38);
@@ -168,7 +168,7 @@ partial class RtfReportForm
 		this.bmpLineLeft.Appearance = System.Windows.Forms.Appearance.Button;
 		this.bmpLineLeft.AutoSize = true;
 		this.bmpLineLeft.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-		this.bmpLineLeft.Image = ((System.Drawing.Image)(Resources2.GetBitmap15()));
+		this.bmpLineLeft.Image = Resources.GetAlignLeft();
 		this.bmpLineLeft.Location = new System.Drawing.Point(160, 4);
 		this.bmpLineLeft.Name = "bmpLineLeft";
 		this.bmpLineLeft.Size = new System.Drawing.Size(38, 38);
@@ -181,7 +181,7 @@ partial class RtfReportForm
 		this.bmpItalic.Appearance = System.Windows.Forms.Appearance.Button;
 		this.bmpItalic.AutoSize = true;
 		this.bmpItalic.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-		this.bmpItalic.Image = ((System.Drawing.Image)(Resources2.GetBitmap08()));
+		this.bmpItalic.Image = Resources.GetItalic();
 		this.bmpItalic.Location = new System.Drawing.Point(52, 4);
 		this.bmpItalic.Name = "bmpItalic";
 		this.bmpItalic.Size = new System.Drawing.Size(38, 38);
@@ -194,7 +194,7 @@ partial class RtfReportForm
 		this.bmpUnderline.Appearance = System.Windows.Forms.Appearance.Button;
 		this.bmpUnderline.AutoSize = true;
 		this.bmpUnderline.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-		this.bmpUnderline.Image = ((System.Drawing.Image)(Resources2.GetBitmap38()));
+		this.bmpUnderline.Image = Resources.GetUnderline();
 		this.bmpUnderline.Location = new System.Drawing.Point(96, 4);
 		this.bmpUnderline.Name = "bmpUnderline";
 		this.bmpUnderline.Size = new System.Drawing.Size(38, 38);
@@ -228,7 +228,7 @@ partial class RtfReportForm
 		this.cmdDelete.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
 		this.cmdDelete.Cursor = System.Windows.Forms.Cursors.Hand;
 		this.cmdDelete.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-		this.cmdDelete.Image = ((System.Drawing.Image)(Resources2.GetBitmap18()));
+		this.cmdDelete.Image = Resources.GetDelete();
 		this.cmdDelete.Location = new System.Drawing.Point(49, 3);
 		this.cmdDelete.Name = "cmdDelete";
 		this.cmdDelete.Size = new System.Drawing.Size(38, 38);
@@ -241,7 +241,7 @@ partial class RtfReportForm
 		this.cmdNew.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
 		this.cmdNew.Cursor = System.Windows.Forms.Cursors.Hand;
 		this.cmdNew.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-		this.cmdNew.Image = ((System.Drawing.Image)(Resources2.GetBitmap23()));
+		this.cmdNew.Image = Resources.GetNew();
 		this.cmdNew.Location = new System.Drawing.Point(3, 3);
 		this.cmdNew.Name = "cmdNew";
 		this.cmdNew.Size = new System.Drawing.Size(38, 38);
@@ -293,7 +293,7 @@ partial class RtfReportForm
 		this.cmdPrintDisplay.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
 		this.cmdPrintDisplay.Cursor = System.Windows.Forms.Cursors.Hand;
 		this.cmdPrintDisplay.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-		this.cmdPrintDisplay.Image = ((System.Drawing.Image)(Resources2.GetBitmap28()));
+		this.cmdPrintDisplay.Image = Resources.GetPrintPreview();
 		this.cmdPrintDisplay.Location = new System.Drawing.Point(3, 90);
 		this.cmdPrintDisplay.Name = "cmdPrintDisplay";
 		this.cmdPrintDisplay.Size = new System.Drawing.Size(38, 38);
@@ -306,7 +306,7 @@ partial class RtfReportForm
 		this.bmpEmail.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
 		this.bmpEmail.Cursor = System.Windows.Forms.Cursors.Hand;
 		this.bmpEmail.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-		this.bmpEmail.Image = ((System.Drawing.Image)(Resources2.GetBitmap11()));
+		this.bmpEmail.Image = Resources.GetEmail();
 		this.bmpEmail.Location = new System.Drawing.Point(3, 134);
 		this.bmpEmail.Name = "bmpEmail";
 		this.bmpEmail.Size = new System.Drawing.Size(38, 38);
@@ -319,7 +319,7 @@ partial class RtfReportForm
 		this.cmdPageSetup.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
 		this.cmdPageSetup.Cursor = System.Windows.Forms.Cursors.Hand;
 		this.cmdPageSetup.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-		this.cmdPageSetup.Image = ((System.Drawing.Image)(Resources2.GetBitmap29()));
+		this.cmdPageSetup.Image = Resources.GetPageSetup();
 		this.cmdPageSetup.Location = new System.Drawing.Point(47, 90);
 		this.cmdPageSetup.Name = "cmdPageSetup";
 		this.cmdPageSetup.Size = new System.Drawing.Size(38, 38);
@@ -332,7 +332,7 @@ partial class RtfReportForm
 		this.cmdPrintAll.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
 		this.cmdPrintAll.Cursor = System.Windows.Forms.Cursors.Hand;
 		this.cmdPrintAll.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-		this.cmdPrintAll.Image = ((System.Drawing.Image)(Resources2.GetBitmap27()));
+		this.cmdPrintAll.Image = Resources.GetPrintAll();
 		this.cmdPrintAll.Location = new System.Drawing.Point(46, 46);
 		this.cmdPrintAll.Name = "cmdPrintAll";
 		this.cmdPrintAll.Size = new System.Drawing.Size(38, 38);
@@ -345,7 +345,7 @@ partial class RtfReportForm
 		this.cmdPrint.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
 		this.cmdPrint.Cursor = System.Windows.Forms.Cursors.Hand;
 		this.cmdPrint.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-		this.cmdPrint.Image = ((System.Drawing.Image)(Resources2.GetBitmap26()));
+		this.cmdPrint.Image = Resources.GetPrint();
 		this.cmdPrint.Location = new System.Drawing.Point(3, 46);
 		this.cmdPrint.Name = "cmdPrint";
 		this.cmdPrint.Size = new System.Drawing.Size(38, 38);
@@ -358,7 +358,7 @@ partial class RtfReportForm
 		this.bmpNextRow.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
 		this.bmpNextRow.Cursor = System.Windows.Forms.Cursors.Hand;
 		this.bmpNextRow.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-		this.bmpNextRow.Image = ((System.Drawing.Image)(Resources2.GetBitmap20()));
+		this.bmpNextRow.Image = Resources.GetNext();
 		this.bmpNextRow.Location = new System.Drawing.Point(46, 3);
 		this.bmpNextRow.Name = "bmpNextRow";
 		this.bmpNextRow.Size = new System.Drawing.Size(38, 38);
@@ -371,7 +371,7 @@ partial class RtfReportForm
 		this.bmpPrevRow.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
 		this.bmpPrevRow.Cursor = System.Windows.Forms.Cursors.Hand;
 		this.bmpPrevRow.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-		this.bmpPrevRow.Image = ((System.Drawing.Image)(Resources2.GetBitmap24()));
+		this.bmpPrevRow.Image = Resources.GetPrevious();
 		this.bmpPrevRow.Location = new System.Drawing.Point(3, 3);
 		this.bmpPrevRow.Name = "bmpPrevRow";
 		this.bmpPrevRow.Size = new System.Drawing.Size(38, 38);
@@ -450,7 +450,7 @@ partial class RtfReportForm
 		this.cmdOk.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
 		this.cmdOk.Cursor = System.Windows.Forms.Cursors.Hand;
 		this.cmdOk.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-		this.cmdOk.Image = ((System.Drawing.Image)(Resources2.GetBitmap01()));
+		this.cmdOk.Image = Resources.GetOk();
 		this.cmdOk.Location = new System.Drawing.Point(605, 687);
 		this.cmdOk.Name = "cmdOk";
 		this.cmdOk.Size = new System.Drawing.Size(38, 38);
@@ -465,7 +465,7 @@ partial class RtfReportForm
 		this.cmdClose.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
 		this.cmdClose.Cursor = System.Windows.Forms.Cursors.Hand;
 		this.cmdClose.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-		this.cmdClose.Image = ((System.Drawing.Image)(Resources2.GetBitmap05()));
+		this.cmdClose.Image = Resources.GetClose();
 		this.cmdClose.Location = new System.Drawing.Point(693, 687);
 		this.cmdClose.Name = "cmdClose";
 		this.cmdClose.Size = new System.Drawing.Size(38, 38);
@@ -479,7 +479,7 @@ partial class RtfReportForm
 		this.cmdList.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
 		this.cmdList.Cursor = System.Windows.Forms.Cursors.Hand;
 		this.cmdList.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-		this.cmdList.Image = ((System.Drawing.Image)(Resources2.GetBitmap17()));
+		this.cmdList.Image = Resources.GetList();
 		this.cmdList.Location = new System.Drawing.Point(649, 687);
 		this.cmdList.Name = "cmdList";
 		this.cmdList.Size = new System.Drawing.Size(38, 38);

@@ -37,7 +37,7 @@ namespace EasyTables.Properties
             set { Set("Delimiter", value); }
         }
 
-        /// <summary>How the delimiter is chosen (<see cref="DelimiterMode2"/>).</summary>
+        /// <summary>How the delimiter is chosen (<see cref="global::DelimiterMode"/>).</summary>
         public int DelimiterMode
         {
             get { return int.Parse(Get("DelimiterMode", "0"), CultureInfo.InvariantCulture); }

@@ -8,18 +8,18 @@ using System.Resources;
 
 [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
 [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
-internal sealed class Resources2 {
+internal sealed class Resources {
 
     private static ResourceManager resourceMan;
 
     private static CultureInfo resourceCulture;
 
-    internal Resources2() {
+    internal Resources() {
     }
 
     internal static ResourceManager GetResourceManager() {
         if (object.ReferenceEquals(resourceMan, null)) {
-            ResourceManager temp = new ResourceManager(ResourceStrings.Get(-121387561), typeof(Resources2).Assembly);
+            ResourceManager temp = new ResourceManager(ResourceStrings.Get(-121387561), typeof(Resources).Assembly);
             resourceMan = temp;
         }
         return resourceMan;
@@ -33,7 +33,7 @@ internal sealed class Resources2 {
         resourceCulture = value;
     }
 
-    internal static Bitmap GetBitmap01() {
+    internal static Bitmap GetOk() {
         object obj = GetResourceManager().GetObject(ResourceStrings.Get(-121387635), resourceCulture);
         return (Bitmap)obj;
     }
@@ -43,17 +43,17 @@ internal sealed class Resources2 {
         return (Bitmap)obj;
     }
 
-    internal static Bitmap GetBitmap03() {
+    internal static Bitmap GetBold() {
         object obj = GetResourceManager().GetObject(ResourceStrings.Get(-121387622), resourceCulture);
         return (Bitmap)obj;
     }
 
-    internal static Bitmap GetBitmap04() {
+    internal static Bitmap GetCenter() {
         object obj = GetResourceManager().GetObject(ResourceStrings.Get(-121388433), resourceCulture);
         return (Bitmap)obj;
     }
 
-    internal static Bitmap GetBitmap05() {
+    internal static Bitmap GetClose() {
         object obj = GetResourceManager().GetObject(ResourceStrings.Get(-121383294), resourceCulture);
         return (Bitmap)obj;
     }
@@ -68,7 +68,7 @@ internal sealed class Resources2 {
         return (Bitmap)obj;
     }
 
-    internal static Bitmap GetBitmap08() {
+    internal static Bitmap GetItalic() {
         object obj = GetResourceManager().GetObject(ResourceStrings.Get(-121388431), resourceCulture);
         return (Bitmap)obj;
     }
@@ -83,7 +83,7 @@ internal sealed class Resources2 {
         return (Bitmap)obj;
     }
 
-    internal static Bitmap GetBitmap11() {
+    internal static Bitmap GetEmail() {
         object obj = GetResourceManager().GetObject(ResourceStrings.Get(-121388510), resourceCulture);
         return (Bitmap)obj;
     }
@@ -103,7 +103,7 @@ internal sealed class Resources2 {
         return (Bitmap)obj;
     }
 
-    internal static Bitmap GetBitmap15() {
+    internal static Bitmap GetAlignLeft() {
         object obj = GetResourceManager().GetObject(ResourceStrings.Get(-121388517), resourceCulture);
         return (Bitmap)obj;
     }
@@ -113,12 +113,12 @@ internal sealed class Resources2 {
         return (Bitmap)obj;
     }
 
-    internal static Bitmap GetBitmap17() {
+    internal static Bitmap GetList() {
         object obj = GetResourceManager().GetObject(ResourceStrings.Get(-121388317), resourceCulture);
         return (Bitmap)obj;
     }
 
-    internal static Bitmap GetBitmap18() {
+    internal static Bitmap GetDelete() {
         object obj = GetResourceManager().GetObject(ResourceStrings.Get(-121388340), resourceCulture);
         return (Bitmap)obj;
     }
@@ -128,7 +128,7 @@ internal sealed class Resources2 {
         return (Bitmap)obj;
     }
 
-    internal static Bitmap GetBitmap20() {
+    internal static Bitmap GetNext() {
         object obj = GetResourceManager().GetObject(ResourceStrings.Get(-121388352), resourceCulture);
         return (Bitmap)obj;
     }
@@ -143,12 +143,12 @@ internal sealed class Resources2 {
         return (Bitmap)obj;
     }
 
-    internal static Bitmap GetBitmap23() {
+    internal static Bitmap GetNew() {
         object obj = GetResourceManager().GetObject(ResourceStrings.Get(-121388331), resourceCulture);
         return (Bitmap)obj;
     }
 
-    internal static Bitmap GetBitmap24() {
+    internal static Bitmap GetPrevious() {
         object obj = GetResourceManager().GetObject(ResourceStrings.Get(-121388370), resourceCulture);
         return (Bitmap)obj;
     }
@@ -158,22 +158,22 @@ internal sealed class Resources2 {
         return (Bitmap)obj;
     }
 
-    internal static Bitmap GetBitmap26() {
+    internal static Bitmap GetPrint() {
         object obj = GetResourceManager().GetObject(ResourceStrings.Get(-121388365), resourceCulture);
         return (Bitmap)obj;
     }
 
-    internal static Bitmap GetBitmap27() {
+    internal static Bitmap GetPrintAll() {
         object obj = GetResourceManager().GetObject(ResourceStrings.Get(-121388410), resourceCulture);
         return (Bitmap)obj;
     }
 
-    internal static Bitmap GetBitmap28() {
+    internal static Bitmap GetPrintPreview() {
         object obj = GetResourceManager().GetObject(ResourceStrings.Get(-121388393), resourceCulture);
         return (Bitmap)obj;
     }
 
-    internal static Bitmap GetBitmap29() {
+    internal static Bitmap GetPageSetup() {
         object obj = GetResourceManager().GetObject(ResourceStrings.Get(-121388192), resourceCulture);
         return (Bitmap)obj;
     }
@@ -193,7 +193,7 @@ internal sealed class Resources2 {
         return (Bitmap)obj;
     }
 
-    internal static Bitmap GetBitmap33() {
+    internal static Bitmap GetAlignRight() {
         object obj = GetResourceManager().GetObject(ResourceStrings.Get(-121388249), resourceCulture);
         return (Bitmap)obj;
     }
@@ -218,7 +218,7 @@ internal sealed class Resources2 {
         return (Bitmap)obj;
     }
 
-    internal static Bitmap GetBitmap38() {
+    internal static Bitmap GetUnderline() {
         object obj = GetResourceManager().GetObject(ResourceStrings.Get(-121388057), resourceCulture);
         return (Bitmap)obj;
     }

@@ -1,7 +1,7 @@
 /// <summary>
 /// How the delimiter of the CSV files is chosen.
 /// </summary>
-public enum DelimiterMode2
+public enum DelimiterMode
 {
     /// <summary>The delimiter of the settings.</summary>
     Fixed,
