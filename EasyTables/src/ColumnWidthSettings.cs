@@ -36,7 +36,7 @@ public sealed class ColumnWidthSettings
 
         propColumWidth.Clear();
 
-        ok = xml.GetValue(StringConstants.XmlSection,
+        ok = xml.GetValue(StringConstants.ColumnWidthSection,
                           ResourceStrings.Get(-121382352), ref value);
         int columnWidth;
 
@@ -49,7 +49,7 @@ public sealed class ColumnWidthSettings
 
         while (ok)
         {
-            ok = xml.GetValue(StringConstants.XmlSection,
+            ok = xml.GetValue(StringConstants.ColumnWidthSection,
                                string.Format("ColumnWidth{0}", index), ref value);
 
             index++;
@@ -68,19 +68,15 @@ public sealed class ColumnWidthSettings
 
     private void ColumnWidth_Save(EasyDataGridView grid, ref Xml xml)
     {
-        string columnWidthString;
-
-        int columIndex = AppState.Instance.MainGrid.GetHeaderColumnWidth();            
-
-        columnWidthString = columIndex.ToString();
-        xml.SetValue(StringConstants.XmlSection,
+        string columnWidthString = AppState.Instance.MainGrid.GetHeaderColumnWidth().ToString();
+        xml.SetValue(StringConstants.ColumnWidthSection,
                        ResourceStrings.Get(-121382352), columnWidthString);                      
 
-        for (columIndex = 0; columIndex < AppState.Instance.MainGrid.ColumnCount; columIndex++)
+        for (int columIndex = 0; columIndex < AppState.Instance.MainGrid.ColumnCount; columIndex++)
         {
             columnWidthString = AppState.Instance.MainGrid.Columns[columIndex].Width.ToString();
 
-            xml.SetValue(StringConstants.XmlSection,
+            xml.SetValue(StringConstants.ColumnWidthSection,
                            string.Format("ColumnWidth{0}", columIndex), columnWidthString);
         }
     }
@@ -90,8 +86,8 @@ public sealed class ColumnWidthSettings
     private void AlternatelRowColorAndVisibility_Save(EasyDataGridView grid, bool value,
                                                       ref Xml xml)
     {
-        xml.SetValue(StringConstants.FlatButtonsSection,
-                       StringConstants.FlatButtonsKey, value.ToString());
+        xml.SetValue(StringConstants.AlternateRowSection,
+                       StringConstants.AlternateRowKey, value.ToString());
     }
 
     /// <param name="xml"></param>
@@ -102,8 +98,8 @@ public sealed class ColumnWidthSettings
         string valueToLoad = default(string);
         bool result;
 
-        bool found = xml.GetValue(StringConstants.FlatButtonsSection,
-                                  StringConstants.FlatButtonsKey, ref valueToLoad);
+        bool found = xml.GetValue(StringConstants.AlternateRowSection,
+                                  StringConstants.AlternateRowKey, ref valueToLoad);
 
         if (found && bool.TryParse(valueToLoad, out result))
         {

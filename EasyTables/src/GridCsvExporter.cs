@@ -38,23 +38,23 @@ public sealed class GridCsvExporter
     /// <summary>
     /// Méthode permettant de rendre automatiquement le tableau sauvegardé.
     /// </summary>
-    /// <param name="closing">
+    /// <param name="owner">
     /// <c>IWin32Window</c> propriétaire de la boîte de dialogue.
     /// </param>
     /// <returns>
     /// <para>True : l'action c'est déroulée sans problème</para>
     /// <para>False : aucune sauvegarde n'existe ou l'utilisateur a choisit de ne pas rendre le tableau</para>
     /// </returns>
-    public static bool ConfirmOpenCsv(IWin32Window closing)
+    public static bool ConfirmOpenCsv(IWin32Window owner)
     {
         var usersFile = Container.GetUserFilePath();
         if (!File.Exists(usersFile))
         {
             return false;
         }
-        var wantToRenderDialog1 = ResourceStrings.Get(-121388877);
-        var wantToRenderDialog2 = ResourceStrings.Get(-121388754);
-        if (MessageBox.Show(closing, wantToRenderDialog1, wantToRenderDialog2, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+        var question = ResourceStrings.Get(-121388877);
+        var caption = ResourceStrings.Get(-121388754);
+        if (MessageBox.Show(owner, question, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
         {
             File.Delete(usersFile);
             return false;

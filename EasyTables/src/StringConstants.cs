@@ -14,9 +14,9 @@ public sealed class StringConstants
     public static readonly string ColumnKeyD = ResourceStrings.Get(-121381649);
     public static readonly string ColumnKeyE = ResourceStrings.Get(-121381638);
     public static readonly string ColumnKeyF = ResourceStrings.Get(-121381688);
-    public static readonly string XmlSection = ResourceStrings.Get(-121381669);
-    public static readonly string FlatButtonsSection = ResourceStrings.Get(-121381724);
-    public static readonly string FlatButtonsKey = ResourceStrings.Get(-121381712);
+    public static readonly string ColumnWidthSection = ResourceStrings.Get(-121381669);
+    public static readonly string AlternateRowSection = ResourceStrings.Get(-121381724);
+    public static readonly string AlternateRowKey = ResourceStrings.Get(-121381712);
     public static readonly string ReportKeyA = ResourceStrings.Get(-121381732);
     public static readonly string ReportSubject = ResourceStrings.Get(-121381507);
     public static readonly string ReportBody = ResourceStrings.Get(-121381542);
