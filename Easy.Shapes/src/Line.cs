@@ -109,7 +109,7 @@ namespace Easy.Shapes
             }
             else
             {
-                bool b = ProjectPerpendicular(v, out shortestPointToLine);
+                ProjectPerpendicular(v, out shortestPointToLine);
             }
 
             return v.DistanceTo(shortestPointToLine);

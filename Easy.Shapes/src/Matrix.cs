@@ -50,8 +50,8 @@ namespace Easy.Shapes
         public void Rotate(double dAngle)
         {
             double[] t = new double[9];
-            double cos = (double)Math.Cos(dAngle);
-            double sin = (double)Math.Sin(dAngle);
+            double cos = Math.Cos(dAngle);
+            double sin = Math.Sin(dAngle);
             t[0] = cos;
             t[1] = sin;
             t[2] = 0;

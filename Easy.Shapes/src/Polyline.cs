@@ -11,7 +11,7 @@ namespace Easy.Shapes
 	public class Polyline : List<Vertex>, ICloneable
 	{
 		protected Vertex	_vReference = new Vertex();	// Locatieknop
-		private double		_dPrecìsion = 0.001;
+		private double		_dPrecision = 0.001;
 
 		#region Constructors
 		/// <summary>
@@ -104,7 +104,7 @@ namespace Easy.Shapes
 		public bool IsEqual(int iVertex1, int iVertex2)
 		{			
 			double dDistance = this[iVertex1].DistanceTo(this[iVertex2]);
-			if (dDistance < _dPrecìsion)
+			if (dDistance < _dPrecision)
 			{
 				return true;
 			}
@@ -271,12 +271,12 @@ namespace Easy.Shapes
 							{
 								l.End = pl[a + 1];
 							}
-							Vertex vPtOnLine = l.computePointOnLine(_dPrecìsion * 2);
+							Vertex vPtOnLine = l.computePointOnLine(_dPrecision * 2);
 							if (!IsInside(vPtOnLine))
 							{
 								return false;
 							}
-							vPtOnLine = l.computePointOnLine(1 - _dPrecìsion * 2);
+							vPtOnLine = l.computePointOnLine(1 - _dPrecision * 2);
 							if (!IsInside(vPtOnLine))
 							{
 								return false;
@@ -733,7 +733,7 @@ namespace Easy.Shapes
 		{
 			Polyline plBackupself = new Polyline();
 
-			if (dOffset > -_dPrecìsion && dOffset < _dPrecìsion)
+			if (dOffset > -_dPrecision && dOffset < _dPrecision)
 			{
 				return true;
 			}
@@ -892,7 +892,7 @@ namespace Easy.Shapes
 			Vertex vMinDistance = new Vertex();
 
 			// Get the two segments that are being scanned for intersections
-			l1.Set((Vertex)this[iFromSection], (Vertex)this[iFromSection + 1]);
+			l1.Set(this[iFromSection], this[iFromSection + 1]);
 			for (int a = 0; a < Count - 1; a++)
 			{	// Scan for intersections
 				if (a != iFromSection && !this[a].Equals(l1.Start, 0.001) && !this[a].Equals(l1.End, 0.001))
@@ -1149,7 +1149,7 @@ namespace Easy.Shapes
 		{
 			for (int a = 1; a < Count; a++)
 			{
-				if (this[a - 1].Equals(this[a], _dPrecìsion))
+				if (this[a - 1].Equals(this[a], _dPrecision))
 				{
 					RemoveAt(a);
 					a--;
@@ -1170,7 +1170,7 @@ namespace Easy.Shapes
 			bDone = false;
 			for (int a = 0; !bDone && a < Count; a++)
 			{
-				if (this[a].DistanceTo(v) < _dPrecìsion)
+				if (this[a].DistanceTo(v) < _dPrecision)
 				{
 					bDone = true;
 					iResult = a;
@@ -1349,7 +1349,7 @@ namespace Easy.Shapes
 				lVector.Set(this[iStart], this[a]);
 				for (int b = iStart + 1; b < a; b++)
 				{
-					if (this[iStart].DistanceTo(this[a]) < _dPrecìsion)
+					if (this[iStart].DistanceTo(this[a]) < _dPrecision)
 					{	// Square shape, calculations can't continue, break and use last point
 						break;
 					}
@@ -1383,7 +1383,7 @@ namespace Easy.Shapes
 				{	// Kijk of hij inside ligt
 					lVector.GetPerpendicular(this[a], out v2);
 					vector.Set(v2, this[a]);
-					vector.SetLength(_dPrecìsion * 2);
+					vector.SetLength(_dPrecision * 2);
 					v.Set(this[a]);
 					v.Translate(vector);
 					if (!IsInside(v))
@@ -1414,7 +1414,7 @@ namespace Easy.Shapes
 			}
 			for (int a = 0; a < iIndex; a++)
 			{
-				lv.Add((Vertex)this[a]);
+				lv.Add(this[a]);
 			}
 			Clear();
 			AddRange(lv);
