@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -80,6 +81,12 @@ public class FormulaTests
         });
     }
 
+    static void PressEnter(Form dialog)
+    {
+        object[] key = { new Message(), Keys.Enter };
+        typeof(FormsAndControls.FormStandard).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, key);
+    }
+
     [Fact]
     public void EnterActsAsOkAndCancelChangesNothing()
     {
@@ -89,8 +96,7 @@ public class FormulaTests
             Ui.Answer(() => Ui.Menu(main, "Column formula..."), dialog =>
             {
                 Formula(dialog).Text = "[Price] + [Qty]";
-                object[] key = { new Message(), Keys.Enter };
-                typeof(FormsAndControls.FormStandard).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, key);
+                PressEnter(dialog);
             });
             Assert.Equal(new[] { "5", "5.5", "10" }, Totals());
             Ui.Answer(() => Ui.Menu(main, "Column formula..."), dialog =>
@@ -100,6 +106,25 @@ public class FormulaTests
             });
             Assert.Equal(new[] { "5", "5.5", "10" }, Totals());
             Assert.Equal("[Price] + [Qty]", AppState.GetSqlTable().GetColumnText("Total"));
+
+            // An error of a formula confirmed with Enter goes to Application.ThreadException, as one of a click does.
+            Exception error = null;
+            ThreadExceptionEventHandler handler = (sender, e) => error = e.Exception;
+            Application.ThreadException += handler;
+            try
+            {
+                Ui.Answer(() => Ui.Menu(main, "Column formula..."), dialog =>
+                {
+                    Formula(dialog).Text = "[Price] * * [Qty]";
+                    PressEnter(dialog);
+                    Assert.Contains("syntax error", error.Message);
+                    Ui.Button(dialog, "buttonCancel").PerformClick();
+                });
+            }
+            finally
+            {
+                Application.ThreadException -= handler;
+            }
         });
     }
 

@@ -1,5 +1,6 @@
 #region NAMESPACES
 
+using System;
 using System.Windows.Forms;
 
 #endregion
@@ -65,13 +66,21 @@ namespace FormsAndControls
         }
 
         /// <summary>
-        /// Raises <see cref="OnEnterPressed"/> for the Enter key.
+        /// Raises <see cref="OnEnterPressed"/> for the Enter key; an error of its handler goes to
+        /// Application.ThreadException, as one of a click does (Mono calls this outside that handling).
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             if (keyData == Keys.Enter && OnEnterPressed != null)
             {
-                OnEnterPressed();
+                try
+                {
+                    OnEnterPressed();
+                }
+                catch (Exception exception)
+                {
+                    Application.OnThreadException(exception);
+                }
                 return true;
             }
             return base.ProcessCmdKey(ref msg, keyData);
